@@ -1,0 +1,10 @@
+namespace VectorAxle
+{
+    public partial class UserControl1 : System.Windows.Controls.UserControl
+    {
+        public UserControl1()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Media.Animation;
+using CALVENIA.WPFUtilities;
+
+namespace VectorControls
+{
+	/// <summary>
+	/// Interaction logic for AxleList.xaml
+	/// </summary>
+	public partial class AxleList : UserControl
+	{
+		private int axleCount = 0;
+		public bool MultiSelect = false;
+		private int _selectedAxle = 0;
+		private List<int> _selectedAxles = new List<int>();
+		public AxleList()
+		{
+			InitializeComponent();
+			AnimateBorder = true;
+		}
+
+		public bool AnimateBorder
+		{
+			get;
+			set;
+		}
+
+		public List<Axle> Axles
+		{
+			get
+			{
+				List<Axle> axles = new List<Axle>();
+				foreach (UIElement child in listPanel.Children)
+				{
+					axles.Add((Axle)child);
+				}
+				return axles;
+			}
+		}
+
+		public void Clear()
+		{
+			listPanel.Children.Clear();
+		}
+
+		public void Add(Axle.EnumAxleType type, bool driven, bool rightSteer, int frameNumber = 1)
+		{
+			if (frameNumber > 1)
+			{
+				if (listPanel.Children.Count >= 1)
+				{
+					Axle a = listPanel.Children[listPanel.Children.Count - 1] as Axle;
+					if (a.FrameNumber == 1)
+					{
+						Axle axle2 = new Axle();
+						axle2.FrameNumber = 2;
+						listPanel.Children.Add(axle2);
+					}
+				}
+			}
+
+			Axle axle = new Axle();
+
+			int axle1_count = 0;
+			int axle2_count = 0;
+			foreach (Axle a in listPanel.Children)
+			{
+				if (a.FrameNumber == 1)
+				{
+					axle1_count++;
+				}
+				else
+				{
+					axle2_count++;
+				}
+			}
+
+			if (frameNumber == 1)
+				axle.AxleNumber = axle1_count;
+			else
+				axle.AxleNumber = axle2_count - 1;
+
+			axle.Driven = driven;
+			axle.RightSteer = rightSteer;
+			axle.FrameNumber = frameNumber;
+			axle.AxleType = (Axle.EnumAxleType)type;
+			axle.VerticalAlignment = System.Windows.VerticalAlignment.Top;
+			axle.Click += new EventHandler(axle_Click);
+			listPanel.Children.Add(axle);
+			axle.VerticalAlignment = System.Windows.VerticalAlignment.Top;
+			axleCount++;
+
+		}
+
+		public void Add(Axle.EnumAxleType type, bool driven, bool rightSteer)
+		{
+			Axle axle = new Axle();
+
+			axle.AxleNumber = listPanel.Children.Count;
+
+			axle.Driven = driven;
+			axle.FrameNumber = 1;
+			axle.AxleType = type;
+			axle.RightSteer = rightSteer;
+			axle.VerticalAlignment = System.Windows.VerticalAlignment.Top;
+			axle.Click += new EventHandler(axle_Click);
+			listPanel.Children.Add(axle);
+			axle.VerticalAlignment = System.Windows.VerticalAlignment.Top;
+			axleCount++;
+
+		}
+
+		public void RemoveAxle(int axleindex)
+		{
+			listPanel.Children.RemoveAt(axleindex);
+			int i = 0;
+			foreach (Axle axle in listPanel.Children)
+			{
+				axle.AxleNumber = i;
+				i++;
+			}
+		}
+
+		public void SelectAxle(int axleIndex)
+		{
+			if (axleIndex < listPanel.Children.Count)
+			{
+				if (MultiSelect)
+				{
+					Axle visualElement = (Axle)listPanel.Children[axleIndex];
+					visualElement.ShowBorder(true, AnimateBorder);
+					bool found = false;
+					foreach (int i in _selectedAxles)
+					{
+						if (axleIndex == i)
+							found = true;
+					}
+					if (found)
+					{
+
+					}
+					else
+					{
+						_selectedAxles.Add(axleIndex);
+					}
+				}
+				else
+				{
+					int i = 0;
+					foreach (Axle axle in listPanel.Children)
+					{
+						if (i == axleIndex)
+							axle.ShowBorder(true, AnimateBorder);
+						else
+							axle.ShowBorder(false, AnimateBorder);
+						i++;
+					}
+					_selectedAxle = axleIndex;
+
+				}
+			}
+
+		}
+
+		public void SetReferenceAxle(int axleIndex, uint color, string text = "")
+		{
+			string convertedText = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(text, false);
+			int i = 0;
+			string[] texts = convertedText.Split('\n');
+			foreach (Axle axle in listPanel.Children)
+			{
+				if (i == axleIndex)
+				{
+					if (texts.Count() > 1)
+						axle.ShowLines(true, color, texts[1], texts[0]);
+					else
+						axle.ShowLines(true, color, "", "");
+				}
+				else
+					axle.ShowLines(false, 0xFF00, "", "");
+				i++;
+			}
+		}
+
+		public void SetReferenceAxle(int axleIndex, uint color, byte[] text)
+		{
+			int i = 0;
+			string gelezen = System.Text.Encoding.Unicode.GetString(text);
+			string[] texts = gelezen.Split('\n');
+			foreach (Axle axle in listPanel.Children)
+			{
+				if (i == axleIndex)
+				{
+					if ((texts.Count() > 1))
+						axle.ShowLines(true, color, texts[1], texts[0]);
+					else
+						axle.ShowLines(true, color, "", "");
+				}
+				else
+					axle.ShowLines(false, 0xFF00, "", "");
+				i++;
+			}
+		}
+
+		private void axle_Click(object sender, EventArgs e)
+		{
+			if (MultiSelect)
+			{
+				Axle item = (Axle)sender;
+				bool found = false;
+				foreach (int i in _selectedAxles)
+				{
+					if (item.AxleNumber == i)
+						found = true;
+				}
+				if (found)
+				{
+					_selectedAxles.Remove(item.AxleNumber);
+					item.ShowBorder(false, AnimateBorder);
+				}
+				else
+				{
+					_selectedAxles.Add(item.AxleNumber);
+					item.ShowBorder(true, AnimateBorder);
+				}
+			}
+			else
+			{
+				foreach (Axle axle in listPanel.Children)
+				{
+					axle.ShowBorder(false, AnimateBorder);
+				}
+				Axle selectedAxle = (Axle)sender;
+				_selectedAxle = selectedAxle.AxleNumber;
+				selectedAxle.ShowBorder(true, AnimateBorder);
+			}
+		}
+
+		public int SelectedAxle
+		{
+			get
+			{
+				return _selectedAxle;
+			}
+		}
+
+		public List<int> SelectedAxles
+		{
+			get
+			{
+				return _selectedAxles;
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace CamAlignerWheelAlignmentReport
+{
+	public enum VehicleTypes
+	{
+		Bus,
+		Truck,
+		Trailer,
+		SemiTrailer,
+		Articulated,
+		CombinedVehicle,
+		SingleAxle
+	};
+}
