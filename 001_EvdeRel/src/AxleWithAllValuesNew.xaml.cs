@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using JOSAM.Math;
 using System.Runtime.CompilerServices;
-using VectorAxle.Types;
+using static VectorAxle.Types;
 
 namespace VectorControls
 {
@@ -691,23 +691,23 @@ namespace VectorControls
             }
             switch (unit)
             {
-                case AngleUnit.InchFraction:
+                case AngleUnit.InchFractions:
                     retVal = Angle.FromMillimetersPerMeter(value).ToStringInchFractions(Lenght.FromMeter(1));
                     break;
-                case AngleUnit.MillimeterPerMeter:
+                case AngleUnit.MillimetersPerMeter:
                     retVal = String.Format("{0:+##0.0;-##0.0}", value);
                     break;
-                case AngleUnit.MillimeterPerMeterinchValue:
+                case AngleUnit.DegreesMinutes:
                     retVal = Angle.FromMillimetersPerMeter(value).ToStringDm();
                     break;
-                case AngleUnit.Degree:
+                case AngleUnit.Degrees:
                     degrees = Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
                     retVal = degrees.ToString("f1") + "°";  
                     break;
-                case AngleUnit.DegreeMinute:
+                case AngleUnit.DegreesFractions:
                     retVal = Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                     break;
-                case AngleUnit.DegreeDecimal:
+                case AngleUnit.DegreesDecimal:
                     degrees = Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
                     retVal = degrees.ToString("f2") + "°";
                     break;

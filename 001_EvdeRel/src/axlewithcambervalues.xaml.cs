@@ -160,16 +160,16 @@ namespace VectorControls
 					}
 
 					if (before)
-						LeftToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						LeftToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						LeftToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						LeftToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 				else
 				{
 					if (before)
-						LeftToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						LeftToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						LeftToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						LeftToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 			}
 		} // End func SetLeftToe
@@ -197,16 +197,16 @@ namespace VectorControls
 					}
 
 					if (before)
-						RightToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						RightToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						RightToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						RightToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 				else
 				{
 					if (before)
-						RightToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						RightToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						RightToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						RightToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 			}
 		}
@@ -218,16 +218,16 @@ namespace VectorControls
 				if (value > -1000)
 				{
 					if (before)
-						LeftCamberBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						LeftCamberBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 					else
-						LeftCamberBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						LeftCamberBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 				}
 				else
 				{
 					if (before)
-						LeftCamberBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						LeftCamberBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 					else
-						LeftCamberBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						LeftCamberBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 				}
 			}
 		}
@@ -239,16 +239,16 @@ namespace VectorControls
 				if (value > -1000)
 				{
 					if (before)
-						RightCamberBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						RightCamberBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 					else
-						RightCamberBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						RightCamberBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 				}
 				else
 				{
 					if (before)
-						RightCamberBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						RightCamberBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 					else
-						RightCamberBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Radian);
+						RightCamberBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesDecimal);
 				}
 			}
 		}
@@ -260,16 +260,16 @@ namespace VectorControls
 				if (value > -1000)
 				{
 					if (before)
-						TotalToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						TotalToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						TotalToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						TotalToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 				else
 				{
 					if (before)
-						TotalToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						TotalToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						TotalToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						TotalToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 			}
 		}
@@ -281,16 +281,16 @@ namespace VectorControls
 				if (value > -1000)
 				{
 					if (before)
-						OutOfSqBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OutOfSqBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						OutOfSqBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OutOfSqBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 				else
 				{
 					if (before)
-						OutOfSqBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OutOfSqBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						OutOfSqBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OutOfSqBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 			}
 		}
@@ -302,16 +302,16 @@ namespace VectorControls
 				if (value > -1000)
 				{
 					if (before)
-						OffsetBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OffsetBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						OffsetBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OffsetBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 				else
 				{
 					if (before)
-						OffsetBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OffsetBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 					else
-						OffsetBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degree);
+						OffsetBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Degrees);
 				}
 			}
 		}

@@ -2394,13 +2394,13 @@ namespace VectorControls
             {
                 switch (unit)
                 {
-                    case JOSAM.Math.AngleUnit.FractionRadians:
+                    case JOSAM.Math.AngleUnit.InchFractions:
                         ret = JOSAM.Math.Angle.FromMillimetersPerMeter(value).ToStringInchFractions(JOSAM.Math.Lenght.FromMeter(1.0));
                         break;
-                    case JOSAM.Math.AngleUnit.mmPm:
+                    case JOSAM.Math.AngleUnit.MillimetersPerMeter:
                         ret = string.Format("{0:+##0.0;-##0.0}", value);
                         break;
-                    case JOSAM.Math.AngleUnit.mPm:
+                    case JOSAM.Math.AngleUnit.DegreesMinutes:
                         ret = JOSAM.Math.Angle.FromMillimetersPerMeter(value).ToStringDm();
                         break;
                     case JOSAM.Math.AngleUnit.Degrees:
@@ -2410,7 +2410,7 @@ namespace VectorControls
                     case JOSAM.Math.AngleUnit.DegreesFractions:
                         ret = JOSAM.Math.Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                         break;
-                    case JOSAM.Math.AngleUnit.FormatedDegrees:
+                    case JOSAM.Math.AngleUnit.DegreesDecimal:
                         r1d = System.Math.Round(JOSAM.Math.Angle.FromMillimetersPerMeter(value).Degrees, 2);
                         ret = r1d.ToString("f2") + "°";
                         break;

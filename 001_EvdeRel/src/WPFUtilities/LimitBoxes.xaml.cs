@@ -1,8 +1,8 @@
-using CALVENIA.Math;
-using CALVENIA.WPFUtilities;
+using JOSAM.Math;
+using JOSAM.WPFUtilities;
 using System;
 using System.Windows.Controls;
-using VectorAxle.Types;
+using static VectorAxle.Types;
 
 namespace VectorControls
 {
@@ -14,8 +14,8 @@ namespace VectorControls
         public LimitBoxes()
         {
             InitializeComponent();
-            this.SetValue(double.NaN, double.NaN, CALVENIA.Math.AngleUnit.METER);
-            this.SetValue(double.NaN, double.NaN, CALVENIA.Math.AngleUnit.METER);
+            this.SetValue(double.NaN, double.NaN, JOSAM.Math.AngleUnit.MillimetersPerMeter);
+            this.SetValue(double.NaN, double.NaN, JOSAM.Math.AngleUnit.MillimetersPerMeter);
         }
 
         private double valueMin = double.NaN;
@@ -56,24 +56,24 @@ namespace VectorControls
 
             switch (unit)
             {
-                case AngleUnit.INCH_FRACTIONS:
+                case AngleUnit.InchFractions:
                     returnValue = Angle.FromMillimetersPerMeter(value).ToStringInchFractions(Lenght.FromMeter(1));
                     break;
 
-                case AngleUnit.METER:
+                case AngleUnit.MillimetersPerMeter:
                     returnValue = string.Format("{0:+##0.0;-##0.0}", value);
                     break;
 
-                case AngleUnit.DECIMETER:
+                case AngleUnit.DegreesMinutes:
                     returnValue = Angle.FromMillimetersPerMeter(value).ToStringDm();
                     break;
 
-                case AngleUnit.DEGREE:
+                case AngleUnit.Degrees:
                     f = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
                     returnValue = f.ToString() + "°";
                     break;
 
-                case AngleUnit.DEGREES_FRACTIONS:
+                case AngleUnit.DegreesFractions:
                     returnValue = Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                     break;
 

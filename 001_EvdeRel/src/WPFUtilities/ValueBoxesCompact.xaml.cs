@@ -1,11 +1,11 @@
-using CALVENIA.Math;
-using CALVENIA.WPFUtilities;
+using JOSAM.Math;
+using JOSAM.WPFUtilities;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using VectorAxle;
-using VectorAxle.Types;
+using static VectorAxle.Types;
 
 namespace VectorControls
 {
@@ -17,8 +17,8 @@ namespace VectorControls
         public ValueBoxesCompact()
         {
             InitializeComponent();
-            this.SetValue(true, double.NaN, EnumLimitType.None, AngleUnit.METER);
-            this.SetValue(false, double.NaN, EnumLimitType.None, AngleUnit.METER);
+            this.SetValue(true, double.NaN, EnumLimitType.None, AngleUnit.MillimetersPerMeter);
+            this.SetValue(false, double.NaN, EnumLimitType.None, AngleUnit.MillimetersPerMeter);
         }
 
         private double valueBefore = double.NaN;
@@ -130,8 +130,8 @@ namespace VectorControls
                 this.AfterValue.Visibility = System.Windows.Visibility.Visible;
             }
 
-            this.SetValue(true, double.NaN, EnumLimitType.None, AngleUnit.METER);
-            this.SetValue(false, double.NaN, EnumLimitType.None, AngleUnit.METER);
+            this.SetValue(true, double.NaN, EnumLimitType.None, AngleUnit.MillimetersPerMeter);
+            this.SetValue(false, double.NaN, EnumLimitType.None, AngleUnit.MillimetersPerMeter);
         }
 
         public double GetValue(bool before)
@@ -246,29 +246,29 @@ namespace VectorControls
 
             switch (unit)
             {
-                case AngleUnit.INCH_FRACTIONS:
+                case AngleUnit.InchFractions:
                     returnValue = Angle.FromMillimetersPerMeter(value).ToStringInchFractions(Lenght.FromMeter(1));
                     break;
 
-                case AngleUnit.METER:
+                case AngleUnit.MillimetersPerMeter:
                     returnValue = string.Format("{0:+##0.0;-##0.0}", value);
                     break;
 
-                case AngleUnit.DECIMETER:
+                case AngleUnit.DegreesMinutes:
                     returnValue = Angle.FromMillimetersPerMeter(value).ToStringDm();
                     break;
 
-                case AngleUnit.DEGREE:
+                case AngleUnit.Degrees:
                     f = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
                     returnValue = f.ToString() + "°";
                     break;
 
-                case AngleUnit.DEGREE_DECIMAL_WITH_TWO_DIGIT:
+                case AngleUnit.DegreesDecimal:
                     f = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
                     returnValue = f.ToString() + "°";
                     break;
 
-                case AngleUnit.DEGREES_FRACTIONS:
+                case AngleUnit.DegreesFractions:
                     returnValue = Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                     break;
 

@@ -4,8 +4,8 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Forms.Integration;
 using System.Windows.Interop;
-using CALVENIA.Math;
-using CALVENIA.WPFUtilities;
+using JOSAM.Math;
+using JOSAM.WPFUtilities;
 
 namespace VectorControls
 {
@@ -447,12 +447,12 @@ namespace VectorControls
             ParallelismMin = double.NaN;
             ParallelismMax = double.NaN;
 
-            ToeUnit = AngleUnit.Minutes;
-            CamberUnit = AngleUnit.Degree;
-            CasterUnit = AngleUnit.Degree;
-            KPIUnit = AngleUnit.Degree;
-            TOOTUnit = AngleUnit.Degree;
-            MaxTurnUnit = AngleUnit.Inch;
+            ToeUnit = AngleUnit.DegreesMinutes;
+            CamberUnit = AngleUnit.Degrees;
+            CasterUnit = AngleUnit.Degrees;
+            KPIUnit = AngleUnit.Degrees;
+            TOOTUnit = AngleUnit.Degrees;
+            MaxTurnUnit = AngleUnit.InchFractions;
 
             IsParallel = false;
             Driven = false;

@@ -4,8 +4,8 @@ using System.Windows.Media;
 using System.Windows.Markup;
 using System.Windows.Forms.Integration;
 using System.Windows.Interop;
-using CALVENIA.Math;
-using CALVENIA.WPFUtilities;
+using JOSAM.Math;
+using JOSAM.WPFUtilities;
 
 namespace VectorControls
 {
@@ -159,16 +159,16 @@ namespace VectorControls
                     {
                     }
                     if (before)
-                        LeftToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                        LeftToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
                     else
-                        LeftToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                        LeftToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
                 }
                 else
                 {
                     if (before)
-                        LeftToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                        LeftToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
                     else
-                        LeftToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                        LeftToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
                 }
             }
         }
@@ -207,16 +207,16 @@ namespace VectorControls
                     {
                     }
                     if (before)
-                        RightToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                        RightToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
                     else
-                        RightToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes); 
+                        RightToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes); 
                 }
                 else
                 {
                     if (before)
-                        RightToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                        RightToeBox.SetValue(true, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
                     else
-                        RightToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                        RightToeBox.SetValue(false, double.NaN, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
                 }
             }
         }
@@ -224,9 +224,9 @@ namespace VectorControls
         public void SetTotalToe(bool before, double value, Color? textColor = null)
         {
             if (before)
-                TotalToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                TotalToeBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
             else
-                TotalToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes); 
+                TotalToeBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes); 
         }
 
         public void SetOutOfSquare(bool before, double value, Color? textColor = null)
@@ -248,9 +248,9 @@ namespace VectorControls
                 }
             }
             if (before)
-                OutofSqBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                OutofSqBox.SetValue(true, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
             else
-                OutofSqBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.Minutes);
+                OutofSqBox.SetValue(false, value, ValueBoxes.EnumLimitType.None, AngleUnit.DegreesMinutes);
 
         }
     }

@@ -289,20 +289,20 @@ namespace VectorControls
             {
                 switch (unit)
                 {
-                    case AngleUnit.InchsPerFoot:
+                    case AngleUnit.InchFractions:
                         returnValue = Angle.FromMillimetersPerMeter(value).ToStringInchFractions(Lenght.FromMeter(1));
                         break;
                     case AngleUnit.MillimetersPerMeter:
                         returnValue = string.Format("{0:+##0.0;-##0.0}", value);
                         break;
-                    case AngleUnit.DmPerMeter:
+                    case AngleUnit.DegreesMinutes:
                         returnValue = Angle.FromMillimetersPerMeter(value).ToStringDm();
                         break;
                     case AngleUnit.Degrees:
                         roundedvalue = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
                         returnValue = roundedvalue.ToString() + "°";
                         break;
-                    case AngleUnit.DegreesThousandths:
+                    case AngleUnit.DegreesDecimal:
                         roundedvalue = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
                         returnValue = roundedvalue.ToString() + "°";
                         break;

@@ -141,59 +141,59 @@ namespace VectorAxle
             limitRightKPI.Visibility = visable3;
         }
 
-        public void SetTotalToe(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetTotalToe(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitTotalToe.SetValue(min, max, unit);
         }
-        public void SetOutOfSq(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetOutOfSq(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitOutOfSq.SetValue(min, max, unit);
         }
-        public void SetSteeringBox(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetSteeringBox(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitSteeringBox.SetValue(min, max, unit);
         }
-        public void SetParallelism(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetParallelism(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitParallelism.SetValue(min, max, unit);
         }
-        public void SetLeftCamber(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetLeftCamber(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitLeftCamber.SetValue(min, max, unit);
         }
-        public void SetRightCamber(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetRightCamber(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitRightCamber.SetValue(min, max, unit);
         }
-        public void SetLeftCaster(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetLeftCaster(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitLeftCaster.SetValue(min, max, unit);
         }
-        public void SetRightCaster(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetRightCaster(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitRightCaster.SetValue(min, max, unit);
         }
-        public void SetLeftKPI(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetLeftKPI(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitLeftKPI.SetValue(min, max, unit);
         }
-        public void SetRightKPI(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetRightKPI(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitRightKPI.SetValue(min, max, unit);
         }
-        public void SetLeftMaxTurn(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetLeftMaxTurn(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitLeftMaxTurn.SetValue(min, max, unit);
         }
-        public void SetRightMaxTurn(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetRightMaxTurn(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitRightMaxTurn.SetValue(min, max, unit);
         }
-        public void SetLeftTOOT(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetLeftTOOT(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitLeftTOOT.SetValue(min, max, unit);
         }
-        public void SetRightTOOT(double min, double max, CALVENIA.Math.AngleUnit unit = CALVENIA.Math.AngleUnit.Second)
+        public void SetRightTOOT(double min, double max, JOSAM.Math.AngleUnit unit = JOSAM.Math.AngleUnit.DegreesMinutes)
         {
             limitRightTOOT.SetValue(min, max, unit);
         }
