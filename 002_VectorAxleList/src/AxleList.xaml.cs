@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using CALVENIA.WPFUtilities;
+using JOSAM.WPFUtilities;
 
 namespace VectorControls
 {
@@ -170,7 +170,7 @@ namespace VectorControls
 
 		public void SetReferenceAxle(int axleIndex, uint color, string text = "")
 		{
-			string convertedText = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(text, false);
+			string convertedText = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(text, false);
 			int i = 0;
 			string[] texts = convertedText.Split('\n');
 			foreach (Axle axle in listPanel.Children)

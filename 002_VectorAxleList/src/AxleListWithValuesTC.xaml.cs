@@ -38,14 +38,14 @@ namespace VectorControls
 
 		public void SetTexts(string offset, string leftCamber, string leftToe, string totalToe, string rightToe, string rightCamber, string OOS, string parallelism)
 		{
-			OffsetText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(offset, false);
-			LeftCamberText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(leftCamber, false);
-			LeftToeText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(leftToe, false);
-			TotaltoeText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(totalToe, false);
-			RightToeText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(rightToe, false);
-			RightCamberText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(rightCamber, false);
-			OOSText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(OOS, false);
-			ParallelismText.Text = CALVENIA.WPFUtilities.ConvertLabviewStrings.ToString(parallelism, false);
+			OffsetText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(offset, false);
+			LeftCamberText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(leftCamber, false);
+			LeftToeText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(leftToe, false);
+			TotaltoeText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(totalToe, false);
+			RightToeText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(rightToe, false);
+			RightCamberText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(rightCamber, false);
+			OOSText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(OOS, false);
+			ParallelismText.Text = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(parallelism, false);
 		}
 
 		public void SetTexts(byte[] offset, byte[] leftCamber, byte[] leftToe, byte[] totalToe, byte[] rightToe, byte[] rightCamber, byte[] OOS, byte[] parallelism)

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using CALVENIA.WPFUtilities;
+using JOSAM.WPFUtilities;
 
 namespace VectorControls
 {

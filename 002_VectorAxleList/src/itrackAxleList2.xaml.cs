@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using CALVENIA.WPFUtilities;
+using JOSAM.WPFUtilities;
 
 namespace VectorControls
 {
@@ -15,6 +15,7 @@ namespace VectorControls
 	public partial class itrackAxleList2 : UserControl
 	{
 		private double HeadHeight;
+		public event EventHandler MoveFinished;
 		private int axleCount = 0;
 
 		public itrackAxleList2()
@@ -197,6 +198,7 @@ namespace VectorControls
 			Storyboard.SetTarget(animation, listPanelLeft.Children[0]);
 			Storyboard.SetTargetProperty(animation, new PropertyPath(Canvas.TopProperty));
 			storyboard.Children.Add(animation);
+			storyboard.Completed += Storyboard_Completed;
 			storyboard.Begin();
 		}
 
@@ -215,7 +217,14 @@ namespace VectorControls
 			Storyboard.SetTarget(animation, listPanelRight.Children[0]);
 			Storyboard.SetTargetProperty(animation, new PropertyPath(Canvas.TopProperty));
 			storyboard.Children.Add(animation);
+			storyboard.Completed += Storyboard_Completed;
 			storyboard.Begin();
+		}
+
+		private void Storyboard_Completed(object sender, EventArgs e)
+		{
+			if (MoveFinished != null)
+				MoveFinished(this, new EventArgs());
 		}
 	}
 }
