@@ -63,27 +63,27 @@ namespace CamAlignerWheelAlignmentReport
         /// <summary>
         /// Unit to be used to display TOE values.
         /// </summary> 
-        private AngleUnit UnitTOE = AngleUnit.MillimeterPerMeter;
+        private AngleUnit UnitTOE = AngleUnit.MillimetersPerMeter;
         /// <summary>
         /// Unit to be used to display Camber values.
         /// </summary>  
-        private AngleUnit UnitCamber = AngleUnit.MillimeterPerMeter;
+        private AngleUnit UnitCamber = AngleUnit.MillimetersPerMeter;
         /// <summary>
         /// Unit to be used to display Caster values.
         /// </summary>   
-        private AngleUnit UnitCaster = AngleUnit.MillimeterPerMeter;
+        private AngleUnit UnitCaster = AngleUnit.MillimetersPerMeter;
         /// <summary>
         /// Unit to be used to display KPI values.
         /// </summary>  
-        private AngleUnit UnitKPI = AngleUnit.MillimeterPerMeter;
+        private AngleUnit UnitKPI = AngleUnit.MillimetersPerMeter;
         /// <summary>
         /// Unit to be used to display toe when turned values.
         /// </summary>  
-        private AngleUnit UnitTOEOutOnTurn = AngleUnit.MillimeterPerMeter;
+        private AngleUnit UnitTOEOutOnTurn = AngleUnit.MillimetersPerMeter;
         /// <summary>
         /// Unit to be used to display maximum turning angle values.
         /// </summary>   
-        private AngleUnit UnitMaxWheelTurn = AngleUnit.MillimeterPerMeter;
+        private AngleUnit UnitMaxWheelTurn = AngleUnit.MillimetersPerMeter;
         #endregion
         #region Public properties
         /// <summary>
@@ -109,7 +109,7 @@ namespace CamAlignerWheelAlignmentReport
         /// <param name="referenceColor">Represents the reference color.</param>
         /// <param name="showTwinsteerPlay">Show twinsteer play.</param>
         /// <returns></returns>
-        public DataSet CreateDataSet(VehicleTypes vehicleType, bool rightHandDrive, IEnumerable<Frame> frames, JOSAM.Math.AngleUnit toeAngleUnit = JOSAM.Math.AngleUnit.MillimeterPerMeter, JOSAM.Math.AngleUnit camberAngleUnit = JOSAM.Math.AngleUnit.MillimeterPerMeter, JOSAM.Math.AngleUnit casterAngleUnit = JOSAM.Math.AngleUnit.MillimeterPerMeter, JOSAM.Math.AngleUnit kpiAngleUnit = JOSAM.Math.AngleUnit.MillimeterPerMeter, JOSAM.Math.AngleUnit tootAngleUnit = JOSAM.Math.AngleUnit.MillimeterPerMeter, JOSAM.Math.AngleUnit maxturnAngleUnit = JOSAM.Math.AngleUnit.MillimeterPerMeter, bool referenceAxleOptionEnabled = false, string referenceTranslation = "Reference", uint referenceColor = 0x000000, bool showTwinsteerPlay = false)
+        public DataSet CreateDataSet(VehicleTypes vehicleType, bool rightHandDrive, IEnumerable<Frame> frames, JOSAM.Math.AngleUnit toeAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter, JOSAM.Math.AngleUnit camberAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter, JOSAM.Math.AngleUnit casterAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter, JOSAM.Math.AngleUnit kpiAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter, JOSAM.Math.AngleUnit tootAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter, JOSAM.Math.AngleUnit maxturnAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter, bool referenceAxleOptionEnabled = false, string referenceTranslation = "Reference", uint referenceColor = 0x000000, bool showTwinsteerPlay = false)
         {
             ReportDataset ds = new ReportDataset();
             ReportDataset.AxleDataRow dr = ds.AxleData.NewAxleDataRow();
@@ -159,9 +159,9 @@ namespace CamAlignerWheelAlignmentReport
 
                 foreach (Axle axle in axles)
                 {
-                    if (axle.AxleType == (int)AxleTypes.RearTracksAxle ||
-                        axle.AxleType == (int)AxleTypes.FrontTracksAxle ||
-                        axle.AxleType == (int)AxleTypes.SecondaryFrontTracksAxle)
+                    if (axle.AxleType == (int)AxleTypes.TagAxle ||
+                        axle.AxleType == (int)AxleTypes.PrimarySteering ||
+                        axle.AxleType == (int)AxleTypes.SecondarySteering)
                         countAxlesWithParallelism++;
                 }
 
@@ -323,7 +323,7 @@ namespace CamAlignerWheelAlignmentReport
 
                     //Needed for Body region
                     //Count the number of axles with toe and camber
-                    if (dr.AxleType == (int)AxleTypes.FrontAxle || dr.AxleType == (int)AxleTypes.SecondaryFrontAxle)
+                    if (dr.AxleType == (int)AxleTypes.PrimarySteering || dr.AxleType == (int)AxleTypes.SecondarySteering)
                     {
                         countSteering++;
                     }
@@ -416,9 +416,9 @@ namespace CamAlignerWheelAlignmentReport
 
                         foreach (Axle beforeAxle in beforeAxles)
                         {
-                            if (beforeAxle.AxleType == (int)AxleTypes.RearTracksAxle ||
-                                beforeAxle.AxleType == (int)AxleTypes.FrontTracksAxle ||
-                                beforeAxle.AxleType == (int)AxleTypes.SecondaryFrontTracksAxle)
+                            if (beforeAxle.AxleType == (int)AxleTypes.TagAxle ||
+                                beforeAxle.AxleType == (int)AxleTypes.PrimarySteering ||
+                                beforeAxle.AxleType == (int)AxleTypes.SecondarySteering)
                             {
                                 if (beforeAxle.OutOfSquare != -100000d)
                                 {
@@ -486,7 +486,7 @@ namespace CamAlignerWheelAlignmentReport
         private string FormatParallellism(double value, bool showParantheses, AngleUnit unit, double diameter)
         {
             string formatedData = string.Empty;
-            if (unit == AngleUnit.MillimeterPerMeter)
+            if (unit == AngleUnit.MillimetersPerMeter)
             {
                 if (value < -1570 || value > 1570)
                 {
@@ -524,20 +524,20 @@ namespace CamAlignerWheelAlignmentReport
 
                 switch (unit)
                 {
-                    case AngleUnit.InchPerFoot:
+                    case AngleUnit.InchFractions:
                         formatedData = Angle.FromMillimetersPerMeter(value).ToStringInchFractions(Lenght.FromMeter(1));
                         break;
-                    case AngleUnit.MillimeterPerMeter:
+                    case AngleUnit.MillimetersPerMeter:
                         formatedData = string.Format("{0:+##0.0;-##0.0}", value);
                         break;
-                    case AngleUnit.FrontMeasured:
+                    case AngleUnit.DegreesMinutes:
                         formatedData = Angle.FromMillimetersPerMeter(value).ToStringDm();
                         break;
-                    case AngleUnit.Degree:
+                    case AngleUnit.DegreesDecimal:
                         angleInDegrees = Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
                         formatedData = angleInDegrees + "°";
                         break;
-                    case AngleUnit.DegreeFractions:
+                    case AngleUnit.DegreesFractions:
                         formatedData = Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                         break;
                     default:
@@ -687,15 +687,15 @@ namespace CamAlignerWheelAlignmentReport
             {
                 result.PrevTwinsteerLeft = SetCriteriaToleranceSymbol(prevAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(prevAxle.TwinSteer, true, this.UnitTOE, wheelDiameter);
                 result.TwinsteerLeft = SetCriteriaToleranceSymbol(adjAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(adjAxle.TwinSteer, false, this.UnitTOE, wheelDiameter);
-                result.PrevTwinsteerRight = this.showTwinsteerPlay ? FormatData(prevAxle.TwinsteerPlay, true, AngleUnit.MillimeterPerMeter, wheelDiameter) : string.Empty;
-                result.TwinsteerRight = this.showTwinsteerPlay ? FormatData(adjAxle.TwinsteerPlay, false, AngleUnit.MillimeterPerMeter, wheelDiameter) : string.Empty;
+                result.PrevTwinsteerRight = this.showTwinsteerPlay ? FormatData(prevAxle.TwinsteerPlay, true, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
+                result.TwinsteerRight = this.showTwinsteerPlay ? FormatData(adjAxle.TwinsteerPlay, false, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
             }
             else
             {
                 result.PrevTwinsteerRight = SetCriteriaToleranceSymbol(prevAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(prevAxle.TwinSteer, true, this.UnitTOE, wheelDiameter);
                 result.TwinsteerRight = SetCriteriaToleranceSymbol(adjAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(adjAxle.TwinSteer, false, this.UnitTOE, wheelDiameter);
-                result.PrevTwinsteerLeft = this.showTwinsteerPlay ? FormatData(prevAxle.TwinsteerPlay, true, AngleUnit.MillimeterPerMeter, wheelDiameter) : string.Empty;
-                result.TwinsteerLeft = this.showTwinsteerPlay ? FormatData(adjAxle.TwinsteerPlay, false, AngleUnit.MillimeterPerMeter, wheelDiameter) : string.Empty;
+                result.PrevTwinsteerLeft = this.showTwinsteerPlay ? FormatData(prevAxle.TwinsteerPlay, true, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
+                result.TwinsteerLeft = this.showTwinsteerPlay ? FormatData(adjAxle.TwinsteerPlay, false, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
             }
 
             //Toe out on turn
@@ -796,7 +796,7 @@ namespace CamAlignerWheelAlignmentReport
             Image camberLeft;
             Image camberRight;
 
-            if (row.AxleType == (int)AxleTypes.RearTracksAxle || row.AxleType == (int)AxleTypes.FrontTracksAxle)
+            if (row.AxleType == (int)AxleTypes.TagAxle || row.AxleType == (int)AxleTypes.PrimarySteering)
             {
                 camberLeft = Resources.camber_DM_left;
                 camberRight = Resources.camber_DM_right;
@@ -820,7 +820,7 @@ namespace CamAlignerWheelAlignmentReport
             int height = 28;
 
             AxleTypes axleType = (AxleTypes)row.AxleType;
-            if (axleType == AxleTypes.FrontAxle)
+            if (axleType == AxleTypes.PrimarySteering)
             {
                 axleType = AxleTypes.SecondarySteering;
             }

@@ -267,7 +267,7 @@ namespace CamAlignerWheelAlignmentReport {
 			return frames
 			 .Where(f => f.FrameNumber == frameNumber)
 			 .Select(f => f.Axles)
-			.Sum(axle => axle.Count(a => (a.AxleType != 0 || a.AxleType != 1)));
+			.Sum(axle => axle.Count(a => (a.AxleType != 0 && a.AxleType != 1)));
 		}
 
 		private int CountSteeringAxles(IEnumerable<Frame> frames)
@@ -315,12 +315,12 @@ namespace CamAlignerWheelAlignmentReport {
 			}
 		}
 		public void CreateReport(VehicleTypes vehicleType, bool rightHandDrive, IEnumerable<Frame> frames,
-			JOSAM.Math.AngleUnit toeAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit camberAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit casterAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit kpiAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit tootAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit maxturnAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
+			JOSAM.Math.AngleUnit toeAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit camberAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit casterAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit kpiAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit tootAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit maxturnAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
 			bool isSplitReport = false,
 			bool referenceAxleOptionEnabled = false,
 			string referenceTranslation = "Reference",
@@ -346,13 +346,13 @@ namespace CamAlignerWheelAlignmentReport {
 				{
 					CreateReportParameters reportParams = new CreateReportParameters();
 					reportParams.WorkshopLogo = WorkshopLogoFilePath;
-					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, camberAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
+					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, casterAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
 				}
 				else
 				{
 					CreateReportParametersSplit reportParams = new CreateReportParametersSplit();
 					reportParams.WorkshopLogo = WorkshopLogoFilePath;
-					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, camberAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
+					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, casterAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
 				}
 
 				repDataSrc.Name = "ReportDataset_AxleData";
@@ -380,12 +380,12 @@ namespace CamAlignerWheelAlignmentReport {
 		}
 		public void CreateReport(VehicleTypes vehicleType, bool rightHandDrive, IEnumerable<Frame> frames,
 			byte[] referenceTranslation,
-			JOSAM.Math.AngleUnit toeAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit camberAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit casterAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit kpiAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit tootAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
-			JOSAM.Math.AngleUnit maxturnAngleUnit = JOSAM.Math.AngleUnit.Millimeters_Per_Meter,
+			JOSAM.Math.AngleUnit toeAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit camberAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit casterAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit kpiAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit tootAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
+			JOSAM.Math.AngleUnit maxturnAngleUnit = JOSAM.Math.AngleUnit.MillimetersPerMeter,
 			bool isSplitReport = false,
 			bool referenceAxleOptionEnabled = false,
 			uint referenceColor = 0,
@@ -411,13 +411,13 @@ namespace CamAlignerWheelAlignmentReport {
 				{
 					CreateReportParameters reportParams = new CreateReportParameters();
 					reportParams.WorkshopLogo = WorkshopLogoFilePath;
-					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, camberAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, _referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
+					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, casterAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, _referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
 				}
 				else
 				{
 					CreateReportParametersSplit reportParams = new CreateReportParametersSplit();
 					reportParams.WorkshopLogo = WorkshopLogoFilePath;
-					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, camberAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, _referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
+					repDataSrc.Value = reportParams.CreateDataSet(vehicleType, rightHandDrive, frames, toeAngleUnit, camberAngleUnit, casterAngleUnit, kpiAngleUnit, tootAngleUnit, maxturnAngleUnit, referenceAxleOptionEnabled, _referenceTranslation, referenceColor, showTwinsteerPlay).Tables[0];
 				}
 
 				repDataSrc.Name = "ReportDataset_AxleData";

@@ -12,12 +12,12 @@ namespace CamAlignerWheelAlignmentReport
     {
         bool showHeaderInfoForAxleFrameTwo = true;
         private string pluginMeasName = "";
-        AngleUnit UnitTOE = AngleUnit.mmperMeter;
-        AngleUnit UnitCamber = AngleUnit.mmperMeter;
-        AngleUnit UnitCaster = AngleUnit.mmperMeter;
-        AngleUnit UnitKPI = AngleUnit.mmperMeter;
-        AngleUnit UnitTOEOutOnTurn = AngleUnit.mmperMeter;
-        AngleUnit UnitMaxWheelTurn = AngleUnit.mmperMeter;
+        AngleUnit UnitTOE = AngleUnit.MillimetersPerMeter;
+        AngleUnit UnitCamber = AngleUnit.MillimetersPerMeter;
+        AngleUnit UnitCaster = AngleUnit.MillimetersPerMeter;
+        AngleUnit UnitKPI = AngleUnit.MillimetersPerMeter;
+        AngleUnit UnitTOEOutOnTurn = AngleUnit.MillimetersPerMeter;
+        AngleUnit UnitMaxWheelTurn = AngleUnit.MillimetersPerMeter;
 
         public string WorkshopLogo { get; set; }
 
@@ -35,12 +35,12 @@ namespace CamAlignerWheelAlignmentReport
         public DataSet CreateDataSet(VehicleTypes vehicleType,
             bool rightHandDrive,
             IEnumerable<Frame> frames,
-            AngleUnit toeAngleUnit = AngleUnit.mmperMeter,
-            AngleUnit camberAngleUnit = AngleUnit.mmperMeter,
-            AngleUnit casterAngleUnit = AngleUnit.mmperMeter,
-            AngleUnit kpiAngleUnit = AngleUnit.mmperMeter,
-            AngleUnit tootAngleUnit = AngleUnit.mmperMeter,
-            AngleUnit maxturnAngleUnit = AngleUnit.mmperMeter,
+            AngleUnit toeAngleUnit = AngleUnit.MillimetersPerMeter,
+            AngleUnit camberAngleUnit = AngleUnit.MillimetersPerMeter,
+            AngleUnit casterAngleUnit = AngleUnit.MillimetersPerMeter,
+            AngleUnit kpiAngleUnit = AngleUnit.MillimetersPerMeter,
+            AngleUnit tootAngleUnit = AngleUnit.MillimetersPerMeter,
+            AngleUnit maxturnAngleUnit = AngleUnit.MillimetersPerMeter,
             bool referenceAxleOptionEnabled = false,
             string referenceTranslation = "Reference",
             uint referenceColor = 0,
@@ -109,8 +109,8 @@ namespace CamAlignerWheelAlignmentReport
                 int ackslesThatDrives = 0;
                 foreach (Axle a in measuredAxles)
                 {
-                    if (a.AxleType == (int)AxleTypes.Steering ||
-                        a.AxleType == (int)AxleTypes.DrivingSteering ||
+                    if (a.AxleType == (int)AxleTypes.TagAxle ||
+                        a.AxleType == (int)AxleTypes.PrimarySteering ||
                         a.AxleType == (int)AxleTypes.SecondarySteering)
                     {
                         ++ackslesThatDrives;
@@ -377,8 +377,8 @@ namespace CamAlignerWheelAlignmentReport
             double _result = -100000;
             foreach (Axle a in measuredAxles)
             {
-                if (a.AxleType == (int)AxleTypes.Steering ||
-                    a.AxleType == (int)AxleTypes.DrivingSteering ||
+                if (a.AxleType == (int)AxleTypes.TagAxle ||
+                    a.AxleType == (int)AxleTypes.PrimarySteering ||
                     a.AxleType == (int)AxleTypes.SecondarySteering)
                 {
                     if (a.OutOfSquare != -100000)
@@ -430,7 +430,7 @@ namespace CamAlignerWheelAlignmentReport
         private string FormatParallellism(double value, bool showParantheses, AngleUnit unit, double diameter)
         {
             string _result = string.Empty;
-            if (unit == AngleUnit.mmperMeter)
+            if (unit == AngleUnit.MillimetersPerMeter)
             {
                 if (value < (-1570) || value > 1570)
                 {
@@ -456,20 +456,20 @@ namespace CamAlignerWheelAlignmentReport
             {
                 switch (unit)
                 {
-                    case AngleUnit.inchper100Inches:
+                    case AngleUnit.InchFractions:
                         _result = Angle.FromMillimetersPerMeter(value).ToStringInchFractions(Lenght.FromMeter(1));
                         break;
-                    case AngleUnit.mmperMeter:
+                    case AngleUnit.MillimetersPerMeter:
                         _result = string.Format("{0:+##0.0;-##0.0}", value); // <- Format "+/-" Visa båda tecknen
                         break;
-                    case AngleUnit.degrees:
+                    case AngleUnit.DegreesMinutes:
                         _result = Angle.FromMillimetersPerMeter(value).ToStringDm();
                         break;
-                    case AngleUnit.radians:
+                    case AngleUnit.DegreesDecimal:
                         degrees = Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
                         _result = degrees + "°";
                         break;
-                    case AngleUnit.DegreesFraction:
+                    case AngleUnit.DegreesFractions:
                         _result = Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                         break;
                     default:
@@ -629,10 +629,10 @@ namespace CamAlignerWheelAlignmentReport
                 r.OutOfSquare = "";
 
                 r.PrevTwinsteerLeft = "";
-                r.TwinsteerLeft = FormatData(adjustedAxle.TwinSteer, false, AngleUnit.mmperMeter, wheelDiameter);
+                r.TwinsteerLeft = FormatData(adjustedAxle.TwinSteer, false, AngleUnit.MillimetersPerMeter, wheelDiameter);
 
                 r.PrevTwinsteerRight = "";
-                r.TwinsteerRight = FormatData(adjustedAxle.TwinsteerPlay, false, AngleUnit.mmperMeter, wheelDiameter);
+                r.TwinsteerRight = FormatData(adjustedAxle.TwinsteerPlay, false, AngleUnit.MillimetersPerMeter, wheelDiameter);
 
                 r.PrevToot20Left = "";
                 r.Toot20Left = FormatData(adjustedAxle.Toot20Left, false, UnitTOEOutOnTurn, wheelDiameter);
@@ -655,8 +655,8 @@ namespace CamAlignerWheelAlignmentReport
                     r.PrevTwinsteerLeft = SetCriteriaToleranceSymbol(measuredAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(measuredAxle.TwinSteer, true, UnitTOE, wheelDiameter);
                     r.TwinsteerLeft = SetCriteriaToleranceSymbol(adjustedAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(adjustedAxle.TwinSteer, false, UnitTOE, wheelDiameter);
 
-                    r.PrevTwinsteerRight = showTwinsteerPlay == true ? FormatData(measuredAxle.TwinsteerPlay, true, AngleUnit.mmperMeter, wheelDiameter) : string.Empty;
-                    r.TwinsteerRight = showTwinsteerPlay == true ? FormatData(adjustedAxle.TwinsteerPlay, false, AngleUnit.mmperMeter, wheelDiameter) : string.Empty;
+                    r.PrevTwinsteerRight = showTwinsteerPlay == true ? FormatData(measuredAxle.TwinsteerPlay, true, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
+                    r.TwinsteerRight = showTwinsteerPlay == true ? FormatData(adjustedAxle.TwinsteerPlay, false, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
 
                 }
                 else
@@ -664,8 +664,8 @@ namespace CamAlignerWheelAlignmentReport
                     r.PrevTwinsteerRight = SetCriteriaToleranceSymbol(measuredAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(measuredAxle.TwinSteer, true, UnitTOE, wheelDiameter);
                     r.TwinsteerRight = SetCriteriaToleranceSymbol(adjustedAxle.TwinSteer, axleCriteria.MinTwinSteerParallelism, axleCriteria.MaxTwinSteerParallelism) + " " + FormatData(adjustedAxle.TwinSteer, false, UnitTOE, wheelDiameter);
 
-                    r.PrevTwinsteerLeft = showTwinsteerPlay == true ? FormatData(measuredAxle.TwinsteerPlay, true, AngleUnit.mmperMeter, wheelDiameter) : string.Empty;
-                    r.TwinsteerLeft = showTwinsteerPlay == true? FormatData(adjustedAxle.TwinsteerPlay, false, AngleUnit.mmperMeter, wheelDiameter) : string.Empty;
+                    r.PrevTwinsteerLeft = showTwinsteerPlay == true ? FormatData(measuredAxle.TwinsteerPlay, true, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
+                    r.TwinsteerLeft = showTwinsteerPlay == true? FormatData(adjustedAxle.TwinsteerPlay, false, AngleUnit.MillimetersPerMeter, wheelDiameter) : string.Empty;
                 }
 
 
@@ -675,8 +675,8 @@ namespace CamAlignerWheelAlignmentReport
                 r.PrevToot20Right = SetCriteriaToleranceSymbol(measuredAxle.Toot20Right, axleCriteria.MinTootMaxRight, axleCriteria.MaxToot20Right) + " " + FormatData(measuredAxle.Toot20Right, true, UnitTOEOutOnTurn, wheelDiameter);
                 r.Toot20Right = SetCriteriaToleranceSymbol(adjustedAxle.Toot20Right, axleCriteria.MinTootMaxRight, axleCriteria.MaxToot20Right) + " " + FormatData(adjustedAxle.Toot20Right, false, UnitTOEOutOnTurn, wheelDiameter);
 
-                r.PrevAxleOffset = FormatData(measuredAxle.AxlePlay, true, AngleUnit.mmperMeter, wheelDiameter);
-                r.AxleOffset = FormatData(adjustedAxle.AxlePlay, false, AngleUnit.mmperMeter, wheelDiameter);
+                r.PrevAxleOffset = FormatData(measuredAxle.AxlePlay, true, AngleUnit.MillimetersPerMeter, wheelDiameter);
+                r.AxleOffset = FormatData(adjustedAxle.AxlePlay, false, AngleUnit.MillimetersPerMeter, wheelDiameter);
             }
 
             return r;
@@ -716,7 +716,7 @@ namespace CamAlignerWheelAlignmentReport
 
             Image camberLeftImage;
             Image camberRightImage;
-            if (row.AxleType == (int)AxleTypes.Steering || row.AxleType == (int)AxleTypes.DrivingSteering)
+            if (row.AxleType == (int)AxleTypes.TagAxle || row.AxleType == (int)AxleTypes.PrimarySteering)
             {
                 camberLeftImage = Properties.Resources.camber_DM_left;
                 camberRightImage = Properties.Resources.camber_DM_right;
