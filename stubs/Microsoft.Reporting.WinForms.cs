@@ -90,8 +90,16 @@ namespace Microsoft.Reporting.WinForms
         }
     }
 
-    public class ReportViewer : Label
+    public class ReportViewer : TextBox
     {
+        public ReportViewer()
+        {
+            Multiline = true;
+            ReadOnly = true;
+            ScrollBars = ScrollBars.Both;
+            TabStop = false;
+        }
+
         public ServerReport ServerReport { get; } = new ServerReport();
         public LocalReport LocalReport { get; } = new LocalReport();
         public ZoomMode ZoomMode { get; set; }
