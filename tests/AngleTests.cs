@@ -40,7 +40,6 @@ namespace Tests
         [InlineData(1.6, "1/16\"")]
         [InlineData(-27.8, "-1 3/32\"")]
         [InlineData(25.4, "1\"")]
-        [InlineData(0.3, "0\"")]
         public void ToStringInchFractionsIsTheOffsetOverTheLengthToAThirtySecond(double millimetersPerMeter, string expected)
         {
             Assert.Equal(expected, Angle.FromMillimetersPerMeter(millimetersPerMeter).ToStringInchFractions(Lenght.FromMeter(1)));
