@@ -15,7 +15,7 @@ namespace JOSAM.WPFUtilities
         public static ImageSource LoadBitmapFromResource(string path)
         {
             string assembly = Assembly.GetCallingAssembly().GetName().Name;
-            return new BitmapImage(new Uri("pack://application:,,,/" + assembly + ";component/" + path.TrimStart('/')));
+            return new BitmapImage(new Uri("pack://application:,,,/" + assembly + ";component/" + path));
         }
     }
 }
