@@ -85,6 +85,7 @@ namespace VectorControls
 			TextUp.Visibility = System.Windows.Visibility.Hidden;
 
 			borderStoryboard = TryFindResource("AnimateBorder") as Storyboard;
+			Storyboard.SetTarget(borderStoryboard, DashBorder);
 		} 
         #endregion
 
