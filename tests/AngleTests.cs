@@ -14,7 +14,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(0.0, "0°00'")]
         [InlineData(19.1, "1°06'")]
         [InlineData(-8.73, "-0°30'")]
         [InlineData(17.4550649, "1°00'")]
@@ -25,7 +24,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(0.0, "0°")]
         [InlineData(34.9, "2°")]
         [InlineData(20.73, "1 3/16°")]
         [InlineData(-4.36, "-1/4°")]

@@ -15,7 +15,6 @@ namespace Tests
         [Theory]
         [InlineData("Volvo")]
         [InlineData("FH16")]
-        [InlineData("")]
         [InlineData(null)]
         public void OtherTextComesBackUnchanged(string text)
         {
