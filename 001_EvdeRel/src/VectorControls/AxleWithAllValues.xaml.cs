@@ -1074,7 +1074,7 @@ namespace VectorControls
                 }
                 if (!(AxleBox.Child == null))
                 {
-                    if (value > -1000.0 || !double.IsNaN(value))
+                    if (value > -1000.0 && !double.IsNaN(value))
                     {
                         if (before)
                             SteeringBoxBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1155,7 +1155,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         TotalToeBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1175,7 +1175,7 @@ namespace VectorControls
         public void SetOutOfSquare(bool before, double value, EnumLimitType limit, JOSAM.Math.AngleUnit unit)
         {
             Color goodColor = Color.FromRgb(61, 204, 0);
-            if (type == (int)EnumAxleType.NonSteering || type == (int)EnumAxleType.TagAxle || type == 8)
+            if (type == (int)EnumAxleType.NonSteering || type == (int)EnumAxleType.TagAxle || type >= (int)EnumAxleType.IndependentPrimarySteering)
             // Non Steering / Tag Axles /Independent Steering, non/tag
             {
                 switch (limit)
@@ -1366,7 +1366,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         LeftCasterBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1444,7 +1444,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         RightCasterBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1522,7 +1522,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         LeftCamberBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1600,7 +1600,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         RightCamberBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1678,7 +1678,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         LeftKPIBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1756,7 +1756,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         RightKPIBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -1834,7 +1834,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         LeftTOOTBefore.Content = FormatAngleText(value, unit, 1.0).Replace("+", " ");
@@ -1912,7 +1912,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         RightTOOTBefore.Content = FormatAngleText(value, unit, 1.0).Replace("+", " ");
@@ -1990,7 +1990,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         LeftMaxTurnBefore.Content = FormatAngleText(value, unit, 1.0);
@@ -2068,7 +2068,7 @@ namespace VectorControls
             }
             if (!(AxleBox.Child == null))
             {
-                if (value > -1000.0 || !double.IsNaN(value))
+                if (value > -1000.0 && !double.IsNaN(value))
                 {
                     if (before)
                         RightMaxTurnBefore.Content = FormatAngleText(value, unit, 1.0);
