@@ -119,11 +119,29 @@ namespace VectorControls
 		public void RemoveAxle(int axleindex)
 		{
 			listPanel.Children.RemoveAt(axleindex);
+			_selectedAxles.Remove(axleindex);
+			for (int s = 0; s < _selectedAxles.Count; s++)
+			{
+				if (_selectedAxles[s] > axleindex)
+					_selectedAxles[s]--;
+			}
+			if (_selectedAxle > axleindex)
+				_selectedAxle--;
+			// numbered per frame, as Add does: the second frame starts again after its spacer
 			int i = 0;
+			int i2 = -1;
 			foreach (Axle axle in listPanel.Children)
 			{
-				axle.AxleNumber = i;
-				i++;
+				if (axle.FrameNumber == 1)
+				{
+					axle.AxleNumber = i;
+					i++;
+				}
+				else
+				{
+					axle.AxleNumber = i2;
+					i2++;
+				}
 			}
 		}
 
@@ -213,20 +231,21 @@ namespace VectorControls
 			if (MultiSelect)
 			{
 				Axle item = (Axle)sender;
+				int itemIndex = listPanel.Children.IndexOf(item);
 				bool found = false;
 				foreach (int i in _selectedAxles)
 				{
-					if (item.AxleNumber == i)
+					if (itemIndex == i)
 						found = true;
 				}
 				if (found)
 				{
-					_selectedAxles.Remove(item.AxleNumber);
+					_selectedAxles.Remove(itemIndex);
 					item.ShowBorder(false, AnimateBorder);
 				}
 				else
 				{
-					_selectedAxles.Add(item.AxleNumber);
+					_selectedAxles.Add(itemIndex);
 					item.ShowBorder(true, AnimateBorder);
 				}
 			}
@@ -237,7 +256,7 @@ namespace VectorControls
 					axle.ShowBorder(false, AnimateBorder);
 				}
 				Axle selectedAxle = (Axle)sender;
-				_selectedAxle = selectedAxle.AxleNumber;
+				_selectedAxle = listPanel.Children.IndexOf(selectedAxle);
 				selectedAxle.ShowBorder(true, AnimateBorder);
 			}
 		}

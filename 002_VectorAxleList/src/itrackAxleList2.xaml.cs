@@ -65,12 +65,12 @@ namespace VectorControls
 			{
 				if (listPanel.Children.Count >= 1)
 				{
-					Axle a = listPanel.Children[listPanel.Children.Count - 1] as Axle;
+					Axle a = (listPanel.Children[listPanel.Children.Count - 1] as Viewbox).Child as Axle;
 					if (a.FrameNumber == 1)
 					{
 						Axle axle2 = new Axle();
 						axle2.FrameNumber = 2;
-						listPanel.Children.Add(axle2);
+						listPanel.Children.Add(new Viewbox { Child = axle2 });
 					}
 				}
 			}
