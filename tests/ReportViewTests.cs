@@ -23,6 +23,22 @@ namespace Tests
             return Encoding.Unicode.GetBytes(text);
         }
 
+        private const double None = -100000;
+        private static readonly AxleTypes[] Types = { AxleTypes.PrimarySteering, AxleTypes.SecondarySteering, AxleTypes.TagAxle, AxleTypes.NonSteering };
+
+        // A frame of a primary steering, a secondary steering, a tag and a non-steering axle, as many as out-of-square values are given
+        private static Frame Frame(int number, int adjustment, params double[] outOfSquares)
+        {
+            return new Frame { FrameNumber = number, Adjustment = adjustment,
+                Axles = outOfSquares.Select((outOfSquare, i) => new Axle { AxleNumber = i + 1, AxleType = (int)Types[i], OutOfSquare = outOfSquare }).ToList() };
+        }
+
+        // The parallelism is worked out before the axle pictures, which are drawn with WPF: where WPF is missing, the report stops there
+        private static void CreateReport(bool split, params Frame[] frames)
+        {
+            Record.Exception(() => new ReportView().CreateReport(VehicleTypes.Truck, false, frames, isSplitReport: split));
+        }
+
         [Fact]
         public void HeaderFromTextIsShown()
         {
@@ -83,6 +99,37 @@ namespace Tests
             view.SetHeaderInformation("A-17", "ABC123");
             // one undeclared parameter and the viewer gets none
             Assert.Contains("OrderStr: A-17", Render(view, split, type));
+        }
+
+        [Theory]
+        [InlineData(false, 1.0, None, 3.0, 9.0, 2.0)]
+        [InlineData(true, 1.0, None, 3.0, 9.0, 2.0)]
+        [InlineData(false, None, None, None, 9.0, None)]
+        [InlineData(true, None, None, None, 9.0, None)]
+        public void MeasuredParallelismIsOfTheSteeringAndTagAxles(bool split, double primary, double secondary, double tag, double nonSteering, double expected)
+        {
+            Frame measured = Frame(1, 0, primary, secondary, tag, nonSteering);
+            CreateReport(split, measured);
+            Assert.Equal(expected, measured.Parallelism, 6);
+        }
+
+        [Theory]
+        [InlineData(false, None)]
+        [InlineData(true, 0.0)]
+        public void AdjustedParallelismSkipsAnAxleWithoutOutOfSquare(bool split, double expected)
+        {
+            // one value alone gives no parallelism
+            Frame adjusted = Frame(1, 1, None, None, None);
+            CreateReport(split, adjusted, Frame(1, 0, None, 2.0, None));
+            Assert.Equal(expected, adjusted.Parallelism, 6);
+        }
+
+        [Fact]
+        public void SplitAdjustedParallelismIsOfItsOwnFrame()
+        {
+            Frame adjusted = Frame(1, 1, 1.5, None);
+            CreateReport(true, adjusted, Frame(1, 0, 1.0, 2.0), Frame(2, 0, 5.0, 9.0), Frame(2, 1, 5.0, 9.0));
+            Assert.Equal(0.5, adjusted.Parallelism, 6);
         }
 
         [Fact]

@@ -171,14 +171,18 @@ namespace CamAlignerWheelAlignmentReport
                 //calculate parallelism before adjustment and then store in entity
                 if (frame.Adjustment == 1 && frame.Parallelism == -100000d)
                 {
-                    frame.Parallelism = SetAdjustedParallellValue(frames.ToArray());
+                    frame.Parallelism = SetAdjustedParallellValue(frames.Where(f => f.FrameNumber == frame.FrameNumber).ToArray());
                 }
 
-                if (frame.Parallelism == -100000d && countAxlesWithParallelism > 1)
+                IEnumerable<Axle> squaredAxles = frame.Axles.Where(filterAxle => filterAxle.OutOfSquare != -100000d &&
+                    (filterAxle.AxleType == (int)AxleTypes.TagAxle ||
+                    filterAxle.AxleType == (int)AxleTypes.PrimarySteering ||
+                    filterAxle.AxleType == (int)AxleTypes.SecondarySteering));
+                if (frame.Parallelism == -100000d && countAxlesWithParallelism > 1 && squaredAxles.Count() > 1)
                 {
                     frame.Parallelism = GetDifference(
-                        frame.Axles.Where(filterAxle => filterAxle.OutOfSquare != -100000d).Min(minAxle => minAxle.OutOfSquare),
-                        frame.Axles.Where(filterAxle => filterAxle.OutOfSquare != -100000d).Max(maxAxle => maxAxle.OutOfSquare));
+                        squaredAxles.Min(minAxle => minAxle.OutOfSquare),
+                        squaredAxles.Max(maxAxle => maxAxle.OutOfSquare));
                 }
 
                 foreach (Axle axle in axles)
@@ -420,6 +424,7 @@ namespace CamAlignerWheelAlignmentReport
                                 beforeAxle.AxleType == (int)AxleTypes.PrimarySteering ||
                                 beforeAxle.AxleType == (int)AxleTypes.SecondarySteering)
                             {
+                                minValue = -100000d;
                                 if (beforeAxle.OutOfSquare != -100000d)
                                 {
                                     minValue = beforeAxle.OutOfSquare;
@@ -433,7 +438,10 @@ namespace CamAlignerWheelAlignmentReport
                                     }
                                 }
 
-                                outoOfSquareValues.Add(minValue);
+                                if (minValue != -100000d)
+                                {
+                                    outoOfSquareValues.Add(minValue);
+                                }
                             }
                         }
                         if (outoOfSquareValues.Count > 1)
@@ -699,10 +707,10 @@ namespace CamAlignerWheelAlignmentReport
             }
 
             //Toe out on turn
-            result.PrevToot20Left = SetCriteriaToleranceSymbol(prevAxle.Toot20Left, axleCriteria.MinTootMaxLeft, axleCriteria.MaxToot20Left) + " " + FormatData(prevAxle.Toot20Left, true, this.UnitTOEOutOnTurn, wheelDiameter);
-            result.Toot20Left = SetCriteriaToleranceSymbol(adjAxle.Toot20Left, axleCriteria.MinTootMaxLeft, axleCriteria.MaxToot20Left) + " " + FormatData(adjAxle.Toot20Left, false, this.UnitTOEOutOnTurn, wheelDiameter);
-            result.PrevToot20Right = SetCriteriaToleranceSymbol(prevAxle.Toot20Right, axleCriteria.MinTootMaxRight, axleCriteria.MaxToot20Right) + " " + FormatData(prevAxle.Toot20Right, true, this.UnitTOEOutOnTurn, wheelDiameter);
-            result.Toot20Right = SetCriteriaToleranceSymbol(adjAxle.Toot20Right, axleCriteria.MinTootMaxRight, axleCriteria.MaxToot20Right) + " " + FormatData(adjAxle.Toot20Right, false, this.UnitTOEOutOnTurn, wheelDiameter);
+            result.PrevToot20Left = SetCriteriaToleranceSymbol(prevAxle.Toot20Left, axleCriteria.MinToot20Left, axleCriteria.MaxToot20Left) + " " + FormatData(prevAxle.Toot20Left, true, this.UnitTOEOutOnTurn, wheelDiameter);
+            result.Toot20Left = SetCriteriaToleranceSymbol(adjAxle.Toot20Left, axleCriteria.MinToot20Left, axleCriteria.MaxToot20Left) + " " + FormatData(adjAxle.Toot20Left, false, this.UnitTOEOutOnTurn, wheelDiameter);
+            result.PrevToot20Right = SetCriteriaToleranceSymbol(prevAxle.Toot20Right, axleCriteria.MinToot20Right, axleCriteria.MaxToot20Right) + " " + FormatData(prevAxle.Toot20Right, true, this.UnitTOEOutOnTurn, wheelDiameter);
+            result.Toot20Right = SetCriteriaToleranceSymbol(adjAxle.Toot20Right, axleCriteria.MinToot20Right, axleCriteria.MaxToot20Right) + " " + FormatData(adjAxle.Toot20Right, false, this.UnitTOEOutOnTurn, wheelDiameter);
 
             //Axle offset
             result.PrevAxleOffset = FormatData(prevAxle.AxlePlay, true, this.UnitTOE, wheelDiameter);

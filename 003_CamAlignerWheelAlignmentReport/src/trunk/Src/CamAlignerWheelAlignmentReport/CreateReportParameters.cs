@@ -124,7 +124,7 @@ namespace CamAlignerWheelAlignmentReport
 
                 if (frame.Parallelism == -100000 && ackslesThatDrives > 1)
                 {
-                    frame.Parallelism = GetDifference(measuredAxles.Where(a => !(a.OutOfSquare == -100000)).Min(minAxle => minAxle.OutOfSquare), measuredAxles.Where(a => !(a.OutOfSquare == -100000)).Max(maxAxle => maxAxle.OutOfSquare));
+                    frame.Parallelism = SetAdjustedParallellValue(measuredAxles, new List<Axle>()); // the same rule, of the measured values alone
                 }
                 #endregion Frame Parallellism
 
@@ -381,6 +381,7 @@ namespace CamAlignerWheelAlignmentReport
                     a.AxleType == (int)AxleTypes.PrimarySteering ||
                     a.AxleType == (int)AxleTypes.SecondarySteering)
                 {
+                    maxOut = -100000;
                     if (a.OutOfSquare != -100000)
                     {
                         maxOut = a.OutOfSquare;
@@ -669,11 +670,11 @@ namespace CamAlignerWheelAlignmentReport
                 }
 
 
-                r.PrevToot20Left = SetCriteriaToleranceSymbol(measuredAxle.Toot20Left, axleCriteria.MinTootMaxLeft, axleCriteria.MaxToot20Left) + " " + FormatData(measuredAxle.Toot20Left, true, UnitTOEOutOnTurn, wheelDiameter);
-                r.Toot20Left = SetCriteriaToleranceSymbol(adjustedAxle.Toot20Left, axleCriteria.MinTootMaxLeft, axleCriteria.MaxToot20Left) + " " + FormatData(adjustedAxle.Toot20Left, false, UnitTOEOutOnTurn, wheelDiameter);
+                r.PrevToot20Left = SetCriteriaToleranceSymbol(measuredAxle.Toot20Left, axleCriteria.MinToot20Left, axleCriteria.MaxToot20Left) + " " + FormatData(measuredAxle.Toot20Left, true, UnitTOEOutOnTurn, wheelDiameter);
+                r.Toot20Left = SetCriteriaToleranceSymbol(adjustedAxle.Toot20Left, axleCriteria.MinToot20Left, axleCriteria.MaxToot20Left) + " " + FormatData(adjustedAxle.Toot20Left, false, UnitTOEOutOnTurn, wheelDiameter);
 
-                r.PrevToot20Right = SetCriteriaToleranceSymbol(measuredAxle.Toot20Right, axleCriteria.MinTootMaxRight, axleCriteria.MaxToot20Right) + " " + FormatData(measuredAxle.Toot20Right, true, UnitTOEOutOnTurn, wheelDiameter);
-                r.Toot20Right = SetCriteriaToleranceSymbol(adjustedAxle.Toot20Right, axleCriteria.MinTootMaxRight, axleCriteria.MaxToot20Right) + " " + FormatData(adjustedAxle.Toot20Right, false, UnitTOEOutOnTurn, wheelDiameter);
+                r.PrevToot20Right = SetCriteriaToleranceSymbol(measuredAxle.Toot20Right, axleCriteria.MinToot20Right, axleCriteria.MaxToot20Right) + " " + FormatData(measuredAxle.Toot20Right, true, UnitTOEOutOnTurn, wheelDiameter);
+                r.Toot20Right = SetCriteriaToleranceSymbol(adjustedAxle.Toot20Right, axleCriteria.MinToot20Right, axleCriteria.MaxToot20Right) + " " + FormatData(adjustedAxle.Toot20Right, false, UnitTOEOutOnTurn, wheelDiameter);
 
                 r.PrevAxleOffset = FormatData(measuredAxle.AxlePlay, true, AngleUnit.MillimetersPerMeter, wheelDiameter);
                 r.AxleOffset = FormatData(adjustedAxle.AxlePlay, false, AngleUnit.MillimetersPerMeter, wheelDiameter);
