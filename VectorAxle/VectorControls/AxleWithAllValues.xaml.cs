@@ -825,21 +825,21 @@ namespace VectorControls
                     switch (type)
                     {
                         case (int)EnumAxleType.PrimarySteering: // Primary Steeering
-                            Steering stlt = (Steering)AxleBox.Child;
+                            Steering steering = (Steering)AxleBox.Child;
                             double leftToe;
                             if (double.TryParse((string)LeftToeAfter.Content, out leftToe))
                             {
                                 if (_RightSteer)
-                                    stlt.SetRightToe(leftToe);
+                                    steering.SetRightToe(leftToe);
                                 else
-                                    stlt.SetLeftToe(leftToe);
+                                    steering.SetLeftToe(leftToe);
                             }
                             else
                             {
                                 if (_RightSteer)
-                                    stlt.SetRightToe(value);
+                                    steering.SetRightToe(value);
                                 else
-                                    stlt.SetLeftToe(value);
+                                    steering.SetLeftToe(value);
                             }
                             break;
                         case (int)EnumAxleType.SecondarySteering: // Secondary Steering
@@ -857,15 +857,15 @@ namespace VectorControls
                         case (int)EnumAxleType.NonSteering: // Non Steering
                             break;
                         case (int)EnumAxleType.TagAxle: // Tag Axle
-                            TAG stlt2 = (TAG)AxleBox.Child;
+                            TAG tag = (TAG)AxleBox.Child;
                             double leftToe3;
                             if (double.TryParse((string)LeftToeAfter.Content, out leftToe3))
                             {
-                                stlt2.SetLeftToe(leftToe3);
+                                tag.SetLeftToe(leftToe3);
                             }
                             else
                             {
-                                stlt2.SetLeftToe(value);
+                                tag.SetLeftToe(value);
                             }
                             break;
                         default:
@@ -952,29 +952,29 @@ namespace VectorControls
                     switch (type)
                     {
                         case (int)EnumAxleType.PrimarySteering: // Primary Steeering
-                            Steering stlt = (Steering)AxleBox.Child;
-                            double leftToe;
-                            if (double.TryParse((string)RightToeAfter.Content, out leftToe))
+                            Steering steering = (Steering)AxleBox.Child;
+                            double rightToe;
+                            if (double.TryParse((string)RightToeAfter.Content, out rightToe))
                             {
                                 if (_RightSteer)
-                                    stlt.SetLeftToe(leftToe);
+                                    steering.SetLeftToe(rightToe);
                                 else
-                                    stlt.SetRightToe(leftToe);
+                                    steering.SetRightToe(rightToe);
                             }
                             else
                             {
                                 if (_RightSteer)
-                                    stlt.SetLeftToe(value);
+                                    steering.SetLeftToe(value);
                                 else
-                                    stlt.SetRightToe(value);
+                                    steering.SetRightToe(value);
                             }
                             break;
                         case (int)EnumAxleType.SecondarySteering: // Secondary Steering
                             OtherSteering os = (OtherSteering)AxleBox.Child;
-                            double leftToe2;
-                            if (double.TryParse((string)RightToeAfter.Content, out leftToe2))
+                            double rightToe2;
+                            if (double.TryParse((string)RightToeAfter.Content, out rightToe2))
                             {
-                                os.SetRightToe(leftToe2);
+                                os.SetRightToe(rightToe2);
                             }
                             else
                             {
@@ -984,15 +984,15 @@ namespace VectorControls
                         case (int)EnumAxleType.NonSteering: // Non Steering
                             break;
                         case (int)EnumAxleType.TagAxle: // Tag Axle
-                            TAG stlt2 = (TAG)AxleBox.Child;
-                            double leftToe3;
-                            if (double.TryParse((string)RightToeAfter.Content, out leftToe3))
+                            TAG tag = (TAG)AxleBox.Child;
+                            double rightToe3;
+                            if (double.TryParse((string)RightToeAfter.Content, out rightToe3))
                             {
-                                stlt2.SetRightToe(leftToe3);
+                                tag.SetRightToe(rightToe3);
                             }
                             else
                             {
-                                stlt2.SetRightToe(value);
+                                tag.SetRightToe(value);
                             }
                             break;
                         default:
@@ -2380,7 +2380,7 @@ namespace VectorControls
         public string FormatAngleText(double value, JOSAM.Math.AngleUnit unit, double diameter)
         {
             string ret;
-            double r1d = 0;
+            double degrees = 0;
             if (double.IsNaN(value))
             {
                 ret = "";
@@ -2404,15 +2404,15 @@ namespace VectorControls
                         ret = JOSAM.Math.Angle.FromMillimetersPerMeter(value).ToStringDm();
                         break;
                     case JOSAM.Math.AngleUnit.Degrees:
-                        r1d = System.Math.Round(JOSAM.Math.Angle.FromMillimetersPerMeter(value).Degrees, 1);
-                        ret = r1d.ToString("f1") + "°";
+                        degrees = System.Math.Round(JOSAM.Math.Angle.FromMillimetersPerMeter(value).Degrees, 1);
+                        ret = degrees.ToString("f1") + "°";
                         break;
                     case JOSAM.Math.AngleUnit.DegreesFractions:
                         ret = JOSAM.Math.Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                         break;
                     case JOSAM.Math.AngleUnit.DegreesDecimal:
-                        r1d = System.Math.Round(JOSAM.Math.Angle.FromMillimetersPerMeter(value).Degrees, 2);
-                        ret = r1d.ToString("f2") + "°";
+                        degrees = System.Math.Round(JOSAM.Math.Angle.FromMillimetersPerMeter(value).Degrees, 2);
+                        ret = degrees.ToString("f2") + "°";
                         break;
                     default:
                         ret = JOSAM.Math.Angle.FromMillimetersPerMeter(value).ToStringDm();

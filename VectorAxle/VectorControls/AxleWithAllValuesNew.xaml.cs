@@ -72,7 +72,7 @@ namespace VectorControls
             set
             {
                 _RightSteer = value;
-                if (type == 0)
+                if (type == (int)EnumAxleType.PrimarySteering)
                 {
                     if (value == true)
                     {
@@ -90,7 +90,7 @@ namespace VectorControls
             }
         }
 
-        int type = 1;
+        int type = (int)EnumAxleType.SecondarySteering;
         public VectorAxle.Types.EnumAxleType AxleType
         {
             get
@@ -100,7 +100,7 @@ namespace VectorControls
             set
             {
                 type = (int)value;
-                if (_RightSteer && type == 0)
+                if (_RightSteer && type == (int)EnumAxleType.PrimarySteering)
                 {
                     ScaleTransform transformation = new ScaleTransform(-1, 1);
                     this.AxleBox.RenderTransformOrigin = new Point(0.5, 0.5);
@@ -114,7 +114,7 @@ namespace VectorControls
                 }
 
                 // Steering wheels
-                if (type == 0)
+                if (type == (int)EnumAxleType.PrimarySteering)
                 {
                     Steering childControl = new Steering();
                     AxleBox.Child = childControl;
@@ -124,7 +124,7 @@ namespace VectorControls
                 }
 
                 // Other steering wheels
-                else if (type == 1)
+                else if (type == (int)EnumAxleType.SecondarySteering)
                 {
                     OtherSteering childControl = new OtherSteering();
                     AxleBox.Child = childControl;
@@ -134,7 +134,7 @@ namespace VectorControls
                 }
 
                 // Non steering wheels
-                else if (type == 2)
+                else if (type == (int)EnumAxleType.NonSteering)
                 {
                     if (Driven)
                     {
@@ -152,7 +152,7 @@ namespace VectorControls
                 }
 
                 // Tag axle
-                else if (type == 3)
+                else if (type == (int)EnumAxleType.TagAxle)
                 {
                     TAG childControl = new TAG();
 
@@ -383,17 +383,17 @@ namespace VectorControls
             {
                 if (value > -1000 && !Double.IsNaN(value))
                 {
-                    if (type == 0)
+                    if (type == (int)EnumAxleType.PrimarySteering)
                     {
                         Steering childControl = (Steering)this.AxleBox.Child;
-                        double value2;
-                        if (double.TryParse((string)this.LeftToe.AfterValue.Content, out value2))
+                        double afterValue;
+                        if (double.TryParse((string)this.LeftToe.AfterValue.Content, out afterValue))
                         {
                             
                             if (_RightSteer)
-                                childControl.SetRightToe(value2);
+                                childControl.SetRightToe(afterValue);
                             else
-                                childControl.SetLeftToe(value2);
+                                childControl.SetLeftToe(afterValue);
                         }
                         else
                         {
@@ -403,26 +403,26 @@ namespace VectorControls
                                 childControl.SetLeftToe(value);
                         }
                     }
-                    else if (type == 1)
+                    else if (type == (int)EnumAxleType.SecondarySteering)
                     {
                         OtherSteering childControl = (OtherSteering)this.AxleBox.Child;
-                        double value2;
-                        if (double.TryParse((string)this.LeftToe.AfterValue.Content, out value2))
+                        double afterValue;
+                        if (double.TryParse((string)this.LeftToe.AfterValue.Content, out afterValue))
                         {
-                            childControl.SetLeftToe(value2);
+                            childControl.SetLeftToe(afterValue);
                         }
                         else
                         {
                             childControl.SetLeftToe(value);
                         }
                     }
-                    else if (type == 3)
+                    else if (type == (int)EnumAxleType.TagAxle)
                     {
                         TAG childControl = (TAG)this.AxleBox.Child;
-                        double value2;
-                        if (double.TryParse((string)this.LeftToe.AfterValue.Content, out value2))
+                        double afterValue;
+                        if (double.TryParse((string)this.LeftToe.AfterValue.Content, out afterValue))
                         {
-                            childControl.SetLeftToe(value2);
+                            childControl.SetLeftToe(afterValue);
                         }
                         else
                         {
@@ -441,17 +441,17 @@ namespace VectorControls
             {
                 if (value > -1000 && !Double.IsNaN(value))
                 {
-                    if (type == 0)
+                    if (type == (int)EnumAxleType.PrimarySteering)
                     {
                         Steering childControl = (Steering)this.AxleBox.Child;
-                        double value2;
-                        if (double.TryParse((string)this.RightToe.AfterValue.Content, out value2))
+                        double afterValue;
+                        if (double.TryParse((string)this.RightToe.AfterValue.Content, out afterValue))
                         {
 
                             if (_RightSteer)
-                                childControl.SetLeftToe(value2);
+                                childControl.SetLeftToe(afterValue);
                             else
-                                childControl.SetRightToe(value2);
+                                childControl.SetRightToe(afterValue);
                         }
                         else
                         {
@@ -461,26 +461,26 @@ namespace VectorControls
                                 childControl.SetRightToe(value);
                         }
                     }
-                    else if (type == 1)
+                    else if (type == (int)EnumAxleType.SecondarySteering)
                     {
                         OtherSteering childControl = (OtherSteering)this.AxleBox.Child;
-                        double value2;
-                        if (double.TryParse((string)this.RightToe.AfterValue.Content, out value2))
+                        double afterValue;
+                        if (double.TryParse((string)this.RightToe.AfterValue.Content, out afterValue))
                         {
-                            childControl.SetRightToe(value2);
+                            childControl.SetRightToe(afterValue);
                         }
                         else
                         {
                             childControl.SetRightToe(value);
                         }
                     }
-                    else if (type == 3)
+                    else if (type == (int)EnumAxleType.TagAxle)
                     {
                         TAG childControl = (TAG)this.AxleBox.Child;
-                        double value2;
-                        if (double.TryParse((string)this.RightToe.AfterValue.Content, out value2))
+                        double afterValue;
+                        if (double.TryParse((string)this.RightToe.AfterValue.Content, out afterValue))
                         {
-                            childControl.SetRightToe(value2);
+                            childControl.SetRightToe(afterValue);
                         }
                         else
                         {
@@ -510,21 +510,21 @@ namespace VectorControls
 
                 if (!(this.AxleBox.Child == null))
                 {
-                    if (type == 0)
+                    if (type == (int)EnumAxleType.PrimarySteering)
                     {
                     }
-                    else if (type == 1)
+                    else if (type == (int)EnumAxleType.SecondarySteering)
                     {
                     }
-                    else if (type == 2)
+                    else if (type == (int)EnumAxleType.NonSteering)
                     {
                         if (Driven)
                         {
                             NonSteeringDr childControl = (NonSteeringDr)this.AxleBox.Child;
-                            double value2;
-                            if (double.TryParse((string)this.OOS.AfterValue.Content, out value2))
+                            double afterValue;
+                            if (double.TryParse((string)this.OOS.AfterValue.Content, out afterValue))
                             {
-                                childControl.SetOutOfSquare(value2);
+                                childControl.SetOutOfSquare(afterValue);
                             }
                             else
                             {
@@ -534,10 +534,10 @@ namespace VectorControls
                         else
                         {
                             NonSteering childControl = (NonSteering)this.AxleBox.Child;
-                            double value2;
-                            if (double.TryParse((string)this.OOS.AfterValue.Content, out value2))
+                            double afterValue;
+                            if (double.TryParse((string)this.OOS.AfterValue.Content, out afterValue))
                             {
-                                childControl.SetOutOfSquare(value2);
+                                childControl.SetOutOfSquare(afterValue);
                             }
                             else
                             {
@@ -545,7 +545,7 @@ namespace VectorControls
                             }
                         }
                     }
-                    else if (type == 3)
+                    else if (type == (int)EnumAxleType.TagAxle)
                     {
                     }
                     else

@@ -87,7 +87,7 @@ namespace VectorControls
                 type = value;
 				
 
-				if (type == 0)
+				if (type == (int)EnumAxleType.PrimarySteering)
 				{
 					Steering steerAxle = new Steering();
 					this.AxleBox.SetValue(Grid.RowProperty, 5);
@@ -96,7 +96,7 @@ namespace VectorControls
 
 					this.OutOfSqBox.Visibility = System.Windows.Visibility.Hidden;
 				}
-				else if (type == 1)
+				else if (type == (int)EnumAxleType.SecondarySteering)
 				{
 					this.AxleBox.SetValue(Grid.RowProperty, 6);
 					this.AxleBox.SetValue(Grid.RowSpanProperty, 2);
@@ -105,7 +105,7 @@ namespace VectorControls
 
 					this.OutOfSqBox.Visibility = System.Windows.Visibility.Hidden;
 				}
-				else if (type == 2)
+				else if (type == (int)EnumAxleType.NonSteering)
 				{
 					this.AxleBox.SetValue(Grid.RowProperty, 6);
 					this.AxleBox.SetValue(Grid.RowSpanProperty, 2);
@@ -120,7 +120,7 @@ namespace VectorControls
                         this.AxleBox.Child = otherAxle;
                     }
 				}
-				else if (type == 3)
+				else if (type == (int)EnumAxleType.TagAxle)
 				{
 					this.AxleBox.SetValue(Grid.RowProperty, 6);
 					this.AxleBox.SetValue(Grid.RowSpanProperty, 2);
@@ -143,17 +143,17 @@ namespace VectorControls
 			{
 				if (value > -1000)
 				{
-					if (type == 0)
+					if (type == (int)EnumAxleType.PrimarySteering)
 					{
 						Steering child = (Steering)this.AxleBox.Child;
 						child.SetLeftToe(value);
 					}
-					else if (type == 1)
+					else if (type == (int)EnumAxleType.SecondarySteering)
 					{
 						OtherSteering child = (OtherSteering)this.AxleBox.Child;
 						child.SetLeftToe(value);
 					}
-					else if (type == 3)
+					else if (type == (int)EnumAxleType.TagAxle)
 					{
 						TAG child = (TAG)this.AxleBox.Child;
 						child.SetLeftToe(value);
@@ -180,17 +180,17 @@ namespace VectorControls
 			{
 				if (value > -1000)
 				{
-					if (type == 0)
+					if (type == (int)EnumAxleType.PrimarySteering)
 					{
 						Steering child = (Steering)this.AxleBox.Child;
 						child.SetRightToe(value);
 					}
-					else if (type == 1)
+					else if (type == (int)EnumAxleType.SecondarySteering)
 					{
 						OtherSteering child = (OtherSteering)this.AxleBox.Child;
 						child.SetRightToe(value);
 					}
-					else if (type == 3)
+					else if (type == (int)EnumAxleType.TagAxle)
 					{
 						TAG child = (TAG)this.AxleBox.Child;
 						child.SetRightToe(value);

@@ -86,17 +86,17 @@ namespace VectorControls
             set
             {
                 type = value;
-                if (type == 0)
+                if (type == (int)EnumAxleType.PrimarySteering)
 				{
 					Steering steerAxle = new Steering();
 					this.AxleBox.Child = steerAxle;
 				}
-				else if (type == 1)
+				else if (type == (int)EnumAxleType.SecondarySteering)
 				{
 					OtherSteering steerAxle = new OtherSteering();
 					this.AxleBox.Child = steerAxle;
 				}
-				else if (type == 2)
+				else if (type == (int)EnumAxleType.NonSteering)
 				{
 					if (this.Driven)
 					{
@@ -109,7 +109,7 @@ namespace VectorControls
                         this.AxleBox.Child = otherAxle;
                     }
 				}
-				else if (type == 3)
+				else if (type == (int)EnumAxleType.TagAxle)
 				{
 					TAG otherAxle = new TAG();
                     this.AxleBox.Child = otherAxle;
@@ -123,7 +123,7 @@ namespace VectorControls
 				LeftHead.Source = ResourceHelper.LoadBitmapFromResource("Images/MeasuringHeadLeft.bmp");
 				RightHead.Source = ResourceHelper.LoadBitmapFromResource("Images/MeasuringHeadRight.bmp");
 
-				if (type == 0)
+				if (type == (int)EnumAxleType.PrimarySteering)
 				{
 					LeftHead.Margin = new System.Windows.Thickness(0, 20, 0, 0);
                     RightHead.Margin = new System.Windows.Thickness(0, 20, 0, 0);

@@ -335,9 +335,7 @@ namespace VectorControls
         /// <returns></returns>
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            double newValue = (double)value;
-            double ConvertValue = 0.55 * newValue;
-            return ConvertValue;
+            return 0.55 * (double)value;
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace VectorControls
         public string FormatAngleText(double value, AngleUnit unit, double diameter)
         {
             string returnValue;
-            double f = 0;
+            double roundedValue = 0;
 
             if (double.IsNaN(value))
             {
@@ -69,8 +69,8 @@ namespace VectorControls
                     break;
 
                 case AngleUnit.Degrees:
-                    f = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
-                    returnValue = f.ToString() + "°";
+                    roundedValue = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
+                    returnValue = roundedValue.ToString() + "°";
                     break;
 
                 case AngleUnit.DegreesFractions:

@@ -143,7 +143,7 @@ namespace VectorControls
 
         public void SetValue(bool before, double value, EnumLimitType limit, AngleUnit unit)
         {
-            Color c = Color.FromRgb(61, 204, 0);
+            Color colorEquals = Color.FromRgb(61, 204, 0);
 
             switch (limit)
             {
@@ -165,13 +165,13 @@ namespace VectorControls
                     {
                         this.BeforeLimitSign.Content = "=";
                         this.BeforeLimitColor.Visibility = Visibility.Visible;
-                        this.BeforeLimitColor.Background = new SolidColorBrush(c);
+                        this.BeforeLimitColor.Background = new SolidColorBrush(colorEquals);
                     }
                     else
                     {
                         this.AfterLimitSign.Content = "=";
                         this.AfterLimitColor.Visibility = Visibility.Visible;
-                        this.AfterLimitColor.Background = new SolidColorBrush(c);
+                        this.AfterLimitColor.Background = new SolidColorBrush(colorEquals);
                     }
                     break;
 
@@ -221,7 +221,7 @@ namespace VectorControls
         public string FormatAngleText(double value, AngleUnit unit, double diameter, bool before)
         {
             string returnValue;
-            double f = 0;
+            double roundedValue = 0;
 
             if (double.IsNaN(value))
             {
@@ -259,13 +259,13 @@ namespace VectorControls
                     break;
 
                 case AngleUnit.Degrees:
-                    f = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
-                    returnValue = f.ToString() + "°";
+                    roundedValue = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 1);
+                    returnValue = roundedValue.ToString() + "°";
                     break;
 
                 case AngleUnit.DegreesDecimal:
-                    f = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
-                    returnValue = f.ToString() + "°";
+                    roundedValue = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
+                    returnValue = roundedValue.ToString() + "°";
                     break;
 
                 case AngleUnit.DegreesFractions:
