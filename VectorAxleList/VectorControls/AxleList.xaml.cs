@@ -55,41 +55,41 @@ namespace VectorControls
 			{
 				if (listPanel.Children.Count >= 1)
 				{
-					Axle a = listPanel.Children[listPanel.Children.Count - 1] as Axle;
-					if (a.FrameNumber == 1)
+					Axle lastAxle = listPanel.Children[listPanel.Children.Count - 1] as Axle;
+					if (lastAxle.FrameNumber == 1)
 					{
-						Axle axle2 = new Axle();
-						axle2.FrameNumber = 2;
-						listPanel.Children.Add(axle2);
+						Axle spacer = new Axle();
+						spacer.FrameNumber = 2;
+						listPanel.Children.Add(spacer);
 					}
 				}
 			}
 
 			Axle axle = new Axle();
 
-			int axle1_count = 0;
-			int axle2_count = 0;
+			int frame1Count = 0;
+			int frame2Count = 0;
 			foreach (Axle a in listPanel.Children)
 			{
 				if (a.FrameNumber == 1)
 				{
-					axle1_count++;
+					frame1Count++;
 				}
 				else
 				{
-					axle2_count++;
+					frame2Count++;
 				}
 			}
 
 			if (frameNumber == 1)
-				axle.AxleNumber = axle1_count;
+				axle.AxleNumber = frame1Count;
 			else
-				axle.AxleNumber = axle2_count - 1;
+				axle.AxleNumber = frame2Count - 1;
 
 			axle.Driven = driven;
 			axle.RightSteer = rightSteer;
 			axle.FrameNumber = frameNumber;
-			axle.AxleType = (Axle.EnumAxleType)type;
+			axle.AxleType = type;
 			axle.VerticalAlignment = System.Windows.VerticalAlignment.Top;
 			axle.Click += new EventHandler(axle_Click);
 			listPanel.Children.Add(axle);
@@ -128,19 +128,19 @@ namespace VectorControls
 			if (_selectedAxle > axleindex)
 				_selectedAxle--;
 			// numbered per frame, as Add does: the second frame starts again after its spacer
-			int i = 0;
-			int i2 = -1;
+			int frame1Number = 0;
+			int frame2Number = -1;
 			foreach (Axle axle in listPanel.Children)
 			{
 				if (axle.FrameNumber == 1)
 				{
-					axle.AxleNumber = i;
-					i++;
+					axle.AxleNumber = frame1Number;
+					frame1Number++;
 				}
 				else
 				{
-					axle.AxleNumber = i2;
-					i2++;
+					axle.AxleNumber = frame2Number;
+					frame2Number++;
 				}
 			}
 		}

@@ -117,7 +117,6 @@ namespace VectorControls
 			{
 				RowDefinitionCollection rows = MainGrid.RowDefinitions;
 				TCValues item = (TCValues)listPanel.Children[0];
-				double barHeight = Math.Floor(this.ActualHeight / item.ActualHeight);
 
 				double height;
 				double scrollBarWidth = 0;

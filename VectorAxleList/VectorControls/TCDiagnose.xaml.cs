@@ -35,7 +35,7 @@ namespace VectorControls
         private string camera_OK_Right;
 
         private bool RightSteer = false;
-        private string BrandColor = "";
+        private string brandColorsQuery = "";
 
         private FlashPlayer flashplayer = new FlashPlayer();
         private bool FirstTime = true;
@@ -90,19 +90,19 @@ namespace VectorControls
             switch (brand)
             {
                 case BrandType.JOSAM:
-                    BrandColor = "?brandColors=RR";
+                    brandColorsQuery = "?brandColors=RR";
                     AxleList.ColorCamera = camAxleList.BrandColor.RED;
                     break;
                 case BrandType.BriviRel:
-                    BrandColor = "?brandColors=SS";
+                    brandColorsQuery = "?brandColors=SS";
                     AxleList.ColorCamera = camAxleList.BrandColor.SILVER;
                     break;
                 case BrandType.TruckCam:
-                    BrandColor = "?brandColors=BB";
+                    brandColorsQuery = "?brandColors=BB";
                     AxleList.ColorCamera = camAxleList.BrandColor.BLUE;
                     break;
                 default:
-                    BrandColor = "";
+                    brandColorsQuery = "";
                     AxleList.ColorCamera = camAxleList.BrandColor.RED;
                     break;
             }
@@ -139,7 +139,6 @@ namespace VectorControls
                             File.WriteAllBytes(refBlockFileRight, buffer);
                         }
 
-                        stream = null;
                         stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.ref_block_left.swf");
                         if (stream != null)
                         {
@@ -199,7 +198,7 @@ namespace VectorControls
                 }
 
                 LeftPanel.Child = flashplayer;
-                flashplayer.LoadMovie(camera + BrandColor);
+                flashplayer.LoadMovie(camera + brandColorsQuery);
             }
             else
             {
@@ -219,7 +218,7 @@ namespace VectorControls
                 }
 
                 RightPanel.Child = flashplayer;
-                flashplayer.LoadMovie(camera + BrandColor);
+                flashplayer.LoadMovie(camera + brandColorsQuery);
             }
         }
 

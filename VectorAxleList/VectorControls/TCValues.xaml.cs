@@ -99,8 +99,7 @@ namespace VectorControls
                     AxleBox.SetValue(Grid.RowProperty, 1);
                     AxleBox.SetValue(Grid.RowSpanProperty, 1);
 
-                    OtherSteering tmp = new OtherSteering();
-                    AxleBox.Child = tmp;
+                    AxleBox.Child = new OtherSteering();
 
                     ShowOutOfSq(false);
                 }
@@ -111,8 +110,7 @@ namespace VectorControls
                         AxleBox.SetValue(Grid.RowProperty, 1);
                         AxleBox.SetValue(Grid.RowSpanProperty, 1);
 
-                        NonSteeringDr tmp = new NonSteeringDr();
-                        AxleBox.Child = tmp;
+                        AxleBox.Child = new NonSteeringDr();
 
                     }
                     else
@@ -120,8 +118,7 @@ namespace VectorControls
                         AxleBox.SetValue(Grid.RowProperty, 1);
                         AxleBox.SetValue(Grid.RowSpanProperty, 1);
 
-                        NonSteering tmp = new NonSteering();
-                        AxleBox.Child = tmp;
+                        AxleBox.Child = new NonSteering();
                     }
 
                     ShowOutOfSq(true);
@@ -131,8 +128,7 @@ namespace VectorControls
                     AxleBox.SetValue(Grid.RowProperty, 1);
                     AxleBox.SetValue(Grid.RowSpanProperty, 1);
 
-                    TAG tmp = new TAG();
-                    AxleBox.Child = tmp;
+                    AxleBox.Child = new TAG();
 
                     ShowOutOfSq(true);
                 }
@@ -141,8 +137,7 @@ namespace VectorControls
                     AxleBox.SetValue(Grid.RowProperty, 1);
                     AxleBox.SetValue(Grid.RowSpanProperty, 1);
 
-                    NonSteeringDr tmp = new NonSteeringDr();
-                    AxleBox.Child = tmp;
+                    AxleBox.Child = new NonSteeringDr();
 
                     ShowOutOfSq(true);
                 }
@@ -316,29 +311,29 @@ namespace VectorControls
                 case "VectorControls.OtherSteering":
                     break;
                 case "VectorControls.NonSteering":
-                    NonSteering steering = (NonSteering)AxleBox.Child;
+                    NonSteering nonSteering = (NonSteering)AxleBox.Child;
                     double v = OutOfSqBox.GetValue(false);
                     if (!double.IsNaN(v))
                     {
-                        steering.SetOutOfSquare(v);
+                        nonSteering.SetOutOfSquare(v);
                     }
                     else
                     {
-                        steering.SetOutOfSquare(value);
+                        nonSteering.SetOutOfSquare(value);
                     }
                     break;
 
                 case "VectorControls.NonSteeringDr":
-                    NonSteeringDr other = (NonSteeringDr)AxleBox.Child;
+                    NonSteeringDr nonSteeringDr = (NonSteeringDr)AxleBox.Child;
 
                     double v1 = OutOfSqBox.GetValue(false);
                     if (!double.IsNaN(v1))
                     {
-                        other.SetOutOfSquare(v1);
+                        nonSteeringDr.SetOutOfSquare(v1);
                     }
                     else
                     {
-                        other.SetOutOfSquare(value);
+                        nonSteeringDr.SetOutOfSquare(value);
                     }
                     break;
                 case "VectorControls.TAG":
@@ -360,16 +355,16 @@ namespace VectorControls
 
         public void SetReferenceAxle(bool show, string text, uint color)
         {
-            string temp = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(text, false);
+            string convertedText = JOSAM.WPFUtilities.ConvertLabviewStrings.ToString(text, false);
             if (show)
             {
-                byte[] colorvar = BitConverter.GetBytes(color);
-                Color titlecolor = Color.FromRgb(colorvar[2], colorvar[1], colorvar[0]);
+                byte[] colorBytes = BitConverter.GetBytes(color);
+                Color lineColor = Color.FromRgb(colorBytes[2], colorBytes[1], colorBytes[0]);
 
-                LineUp.Fill = new SolidColorBrush(titlecolor);
+                LineUp.Fill = new SolidColorBrush(lineColor);
 
                 GridRef.Visibility = Visibility.Visible;
-                TextRef.Text = temp;
+                TextRef.Text = convertedText;
             }
             else
             {
@@ -379,16 +374,16 @@ namespace VectorControls
 
         public void SetReferenceAxle(bool show, byte[] text, uint color)
         {
-            string temp = System.Text.Encoding.Unicode.GetString(text);
+            string decodedText = System.Text.Encoding.Unicode.GetString(text);
             if (show)
             {
-                byte[] colorvar = BitConverter.GetBytes(color);
-                Color titlecolor = Color.FromRgb(colorvar[2], colorvar[1], colorvar[0]);
+                byte[] colorBytes = BitConverter.GetBytes(color);
+                Color lineColor = Color.FromRgb(colorBytes[2], colorBytes[1], colorBytes[0]);
 
-                LineUp.Fill = new SolidColorBrush(titlecolor);
+                LineUp.Fill = new SolidColorBrush(lineColor);
 
                 GridRef.Visibility = Visibility.Visible;
-                TextRef.Text = temp;
+                TextRef.Text = decodedText;
             }
             else
             {

@@ -61,12 +61,12 @@ namespace VectorControls
 			{
 				if (listPanel.Children.Count >= 1)
 				{
-					AxlewithHeads a = listPanel.Children[listPanel.Children.Count - 1] as AxlewithHeads;
-					if (a.FrameNumber == 1)
+					AxlewithHeads lastAxle = listPanel.Children[listPanel.Children.Count - 1] as AxlewithHeads;
+					if (lastAxle.FrameNumber == 1)
 					{
-						Axle axle2 = new Axle();
-						axle2.FrameNumber = 2;
-						listPanel.Children.Add(axle2);
+						Axle spacer = new Axle();
+						spacer.FrameNumber = 2;
+						listPanel.Children.Add(spacer);
 					}
 				}
 			}

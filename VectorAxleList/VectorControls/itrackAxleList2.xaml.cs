@@ -65,12 +65,12 @@ namespace VectorControls
 			{
 				if (listPanel.Children.Count >= 1)
 				{
-					Axle a = (listPanel.Children[listPanel.Children.Count - 1] as Viewbox).Child as Axle;
-					if (a.FrameNumber == 1)
+					Axle lastAxle = (listPanel.Children[listPanel.Children.Count - 1] as Viewbox).Child as Axle;
+					if (lastAxle.FrameNumber == 1)
 					{
-						Axle axle2 = new Axle();
-						axle2.FrameNumber = 2;
-						listPanel.Children.Add(new Viewbox { Child = axle2 });
+						Axle spacer = new Axle();
+						spacer.FrameNumber = 2;
+						listPanel.Children.Add(new Viewbox { Child = spacer });
 					}
 				}
 			}
@@ -104,8 +104,6 @@ namespace VectorControls
 			axleDistanceAndOrder += (axleNr - 1) * viewBoxHeight;
 			axleDistanceAndOrder *= ratio;
 
-			double axleviewBoxHeight = Axleview.ActualHeight;
-
 			if (innerElement.AxleType == Axle.EnumAxleType.PrimarySteering)
 			{
 				axleDistanceAndOrder *= 1.2;
@@ -120,21 +118,17 @@ namespace VectorControls
 			{
 				double TotalWidth = this.ActualWidth;
 				double containerWidth = Axleview.ActualWidth;
-				double spaceWidth = listPanelLeft.ActualWidth;
 				double diff = (TotalWidth - containerWidth) / 2;
 
-				double ret = diff - imageWidth;
-				return ret;
+				return diff - imageWidth;
 			}
 			else
 			{
 				double TotalWidth = this.ActualWidth;
 				double containerWidth = Axleview.ActualWidth;
-				double spaceWidth = listPanelLeft.ActualWidth;
 				double diff = TotalWidth - containerWidth;
 				diff /= 2;
-				double ret = -1 * diff + imageWidth;
-				return ret;
+				return -1 * diff + imageWidth;
 			}
 
 		}
