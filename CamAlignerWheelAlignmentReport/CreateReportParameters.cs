@@ -106,14 +106,14 @@ namespace CamAlignerWheelAlignmentReport
                 #endregion SetVariables
 
                 #region Frame Parallellism
-                int ackslesThatDrives = 0;
+                int axlesWithParallelism = 0;
                 foreach (Axle a in measuredAxles)
                 {
                     if (a.AxleType == (int)AxleTypes.TagAxle ||
                         a.AxleType == (int)AxleTypes.PrimarySteering ||
                         a.AxleType == (int)AxleTypes.SecondarySteering)
                     {
-                        ++ackslesThatDrives;
+                        ++axlesWithParallelism;
                     }
                 }
 
@@ -122,7 +122,7 @@ namespace CamAlignerWheelAlignmentReport
                     adjustedFrame.Parallelism = SetAdjustedParallellValue(measuredAxles, adjustedAxles);
                 }
 
-                if (frame.Parallelism == -100000 && ackslesThatDrives > 1)
+                if (frame.Parallelism == -100000 && axlesWithParallelism > 1)
                 {
                     frame.Parallelism = SetAdjustedParallellValue(measuredAxles, new List<Axle>()); // the same rule, of the measured values alone
                 }
@@ -214,7 +214,7 @@ namespace CamAlignerWheelAlignmentReport
                             row.Parallellism =
                                 SetCriteriaToleranceSymbol(adjustedAxle.Parallellism, frameCriteria.MinParallelism, frameCriteria.MaxParallelism) + " " +
                                 FormatParallellism(adjustedAxle.Parallellism, false, UnitTOE, measuredLeftWheel.RimDiameter);
-                            if (ackslesThatDrives > 1)
+                            if (axlesWithParallelism > 1)
                             {
                                 row.ParallelismImg = utilities.GetParallelismImage(measuredAxle, measuredAxles, adjustedAxles, referenceAxleOptionEnabled);
                             }
@@ -225,7 +225,7 @@ namespace CamAlignerWheelAlignmentReport
                         }
                     }
                     else
-                        if (ackslesThatDrives > 1)
+                        if (axlesWithParallelism > 1)
                     {
                         row.ParallelismImg = utilities.GetParallelismImage(measuredAxle, measuredAxles, adjustedAxles, false);
                     }
@@ -372,8 +372,8 @@ namespace CamAlignerWheelAlignmentReport
         }
         private double SetAdjustedParallellValue(IEnumerable<Axle> measuredAxles, IEnumerable<Axle> adjustedAxles)
         {
-            List<double> max = new List<double>();
-            double maxOut = -100000;
+            List<double> outOfSquareValues = new List<double>();
+            double outOfSquare = -100000;
             double _result = -100000;
             foreach (Axle a in measuredAxles)
             {
@@ -381,10 +381,10 @@ namespace CamAlignerWheelAlignmentReport
                     a.AxleType == (int)AxleTypes.PrimarySteering ||
                     a.AxleType == (int)AxleTypes.SecondarySteering)
                 {
-                    maxOut = -100000;
+                    outOfSquare = -100000;
                     if (a.OutOfSquare != -100000)
                     {
-                        maxOut = a.OutOfSquare;
+                        outOfSquare = a.OutOfSquare;
                     }
                     foreach (Axle b in adjustedAxles)
                     {
@@ -392,19 +392,19 @@ namespace CamAlignerWheelAlignmentReport
                         {
                             if (b.OutOfSquare != -100000)
                             {
-                                maxOut = b.OutOfSquare;
+                                outOfSquare = b.OutOfSquare;
                             }
                         }
                     }
-                    if (maxOut != -100000)
+                    if (outOfSquare != -100000)
                     {
-                        max.Add((double)maxOut);
+                        outOfSquareValues.Add(outOfSquare);
                     }
                 }
             }
-            if (max.Count > 1)
+            if (outOfSquareValues.Count > 1)
             {
-                _result = GetDifference(max.Min(), max.Max());
+                _result = GetDifference(outOfSquareValues.Min(), outOfSquareValues.Max());
             }
             return _result;
         }
@@ -741,7 +741,7 @@ namespace CamAlignerWheelAlignmentReport
             int axleImageWidth = 66;
             int axleImageHeight = 28;
             AxleTypes axleType = (AxleTypes)row.AxleType;
-            if (axleType == 0)
+            if (axleType == AxleTypes.PrimarySteering)
                 axleType = AxleTypes.SecondarySteering;
             row.CamberLeftTinyImg = u.ImageAsByteArray(camberLeftImage);
             row.CasterLeftTinyImg = u.ImageAsByteArray(casterLeftImage);

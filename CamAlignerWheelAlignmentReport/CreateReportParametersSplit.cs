@@ -401,10 +401,10 @@ namespace CamAlignerWheelAlignmentReport
 
         private double SetAdjustedParallellValue(Frame[] frames)
         {
-            List<double> outoOfSquareValues = new List<double>();
+            List<double> outOfSquareValues = new List<double>();
 
             double result = 0;
-            double minValue = 0;
+            double outOfSquare = 0;
 
             IEnumerable<Frame> beforeAdjustment = frames.Where(f => f.Adjustment == 0);
             IEnumerable<Frame> afterAdjustment = frames.Where(f => f.Adjustment == 1);
@@ -424,29 +424,29 @@ namespace CamAlignerWheelAlignmentReport
                                 beforeAxle.AxleType == (int)AxleTypes.PrimarySteering ||
                                 beforeAxle.AxleType == (int)AxleTypes.SecondarySteering)
                             {
-                                minValue = -100000d;
+                                outOfSquare = -100000d;
                                 if (beforeAxle.OutOfSquare != -100000d)
                                 {
-                                    minValue = beforeAxle.OutOfSquare;
+                                    outOfSquare = beforeAxle.OutOfSquare;
                                 }
                                 foreach (Axle afterAxle in afterAxles)
                                 {
                                     if (beforeAxle.AxleNumber == afterAxle.AxleNumber &&
                                         afterAxle.OutOfSquare != -100000d)
                                     {
-                                        minValue = afterAxle.OutOfSquare;
+                                        outOfSquare = afterAxle.OutOfSquare;
                                     }
                                 }
 
-                                if (minValue != -100000d)
+                                if (outOfSquare != -100000d)
                                 {
-                                    outoOfSquareValues.Add(minValue);
+                                    outOfSquareValues.Add(outOfSquare);
                                 }
                             }
                         }
-                        if (outoOfSquareValues.Count > 1)
+                        if (outOfSquareValues.Count > 1)
                         {
-                            result = GetDifference(outoOfSquareValues.Min(), outoOfSquareValues.Max());
+                            result = GetDifference(outOfSquareValues.Min(), outOfSquareValues.Max());
                         }
                     }
                 }

@@ -252,11 +252,11 @@ namespace CamAlignerWheelAlignmentReport {
 			reportParameters.Add(new ReportParameter("ShowTruckCamLogo", showTruckCamLogo.ToString()));
 		}
 
-		private string ConvertToString(byte[] array)
+		private string ConvertToString(byte[] bytes)
 		{
-			if (array != null && array.Length > 2)
+			if (bytes != null && bytes.Length > 2)
 			{
-				return System.Text.Encoding.Unicode.GetString(array);
+				return System.Text.Encoding.Unicode.GetString(bytes);
 			}
 
 			return "";
@@ -267,13 +267,13 @@ namespace CamAlignerWheelAlignmentReport {
 			return frames
 			 .Where(f => f.FrameNumber == frameNumber)
 			 .Select(f => f.Axles)
-			.Sum(axle => axle.Count(a => (a.AxleType != 0 && a.AxleType != 1)));
+			.Sum(frameAxles => frameAxles.Count(a => (a.AxleType != (int)AxleTypes.PrimarySteering && a.AxleType != (int)AxleTypes.SecondarySteering)));
 		}
 
 		private int CountSteeringAxles(IEnumerable<Frame> frames)
 		{
 			return frames.Where(f => f.FrameNumber == 1)
-			 .Select(f => f.Axles).Sum(axle => axle.Count(a => (a.AxleType == 0 || a.AxleType == 1)));
+			 .Select(f => f.Axles).Sum(frameAxles => frameAxles.Count(a => (a.AxleType == (int)AxleTypes.PrimarySteering || a.AxleType == (int)AxleTypes.SecondarySteering)));
 		}
 		private void LoadReport(int ReportType, bool isSplitReport)
 		{

@@ -31,13 +31,13 @@ namespace CamAlignerWheelAlignmentReport
 		private double _toe_LTZ = -100000;
 		private double _weight = -100000;
 		private double _linkDistance = -100000;
-		private double _tOOTLeft = -100000;   //  Adding TOOTLeft
-		private double _tOOTRight = -100000;  //  Adding TOOTRight
-		private double _maxTurnRight = -100000;   //  Adding MaxTurnRight
-		private double _maxTurnLeft = -100000;    //  Adding MaxTurnLeft
-		private double _rimDiameter = -100000;    //  Adding RimDiameter
-		private double _toeRunout = -100000;  //  Adding ToeRunout
-		private double _camberRunout = -100000;   //  Adding CamberRunout
+		private double _tOOTLeft = -100000;
+		private double _tOOTRight = -100000;
+		private double _maxTurnRight = -100000;
+		private double _maxTurnLeft = -100000;
+		private double _rimDiameter = -100000;
+		private double _toeRunout = -100000;
+		private double _camberRunout = -100000;
 		private WheelCriteria wheelCriteria = new WheelCriteria();
 		#endregion
 
@@ -208,19 +208,12 @@ namespace CamAlignerWheelAlignmentReport
 		public int LinkType { get { return _linkType; } set { _linkType = value; } }
 		public int FrontScale { get { return _frontScale; } set { _frontScale = value; } }
 		public int RearScale { get { return _rearScale; } set { _rearScale = value; } }
-		//  Adding property around TOOTLeft
 		public double TOOTLeft { get { return _tOOTLeft; } set { _tOOTLeft = value; } }
-		//  Adding property around TOOTRight
 		public double TOOTRight { get { return _tOOTRight; } set { _tOOTRight = value; } }
-		//  Adding property around MaxTurnRight
 		public double MaxTurnRight { get { return _maxTurnRight; } set { _maxTurnRight = value; } }
-		//  Adding property around MaxTurnLeft
 		public double MaxTurnLeft { get { return _maxTurnLeft; } set { _maxTurnLeft = value; } }
-		//  Adding property around RimDiameter
 		public double RimDiameter { get { return _rimDiameter; } set { _rimDiameter = value; } }
-		//  Adding property around ToeRunout
 		public double ToeRunout { get { return _toeRunout; } set { _toeRunout = value; } }
-		//  Adding property around CamberRunout
 		public double CamberRunout {
 			get { return _camberRunout; }
 			set { _camberRunout = value; } }

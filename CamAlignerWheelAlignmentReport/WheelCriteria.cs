@@ -87,13 +87,9 @@ namespace CamAlignerWheelAlignmentReport
 		public double MinKPI { get { return _MinKPI; } set { _MinKPI = value; } }
 		public double MaxCaster { get { return _MaxCaster; } set { _MaxCaster = value; } }
 		public double MinCaster { get { return _MinCaster; } set { _MinCaster = value; } }
-		//  Adding property around MaxTOOTLeft
 		public double MaxTOOTLeft { get { return _MaxTOOTLeft; } set { _MaxTOOTLeft = value; } }
-		//  Adding property around MaxTOOTRight
 		public double MaxTOOTRight { get { return _MaxTOOTRight; } set { _MaxTOOTRight = value; } }
-		//  Adding property around MinTOOTLeft
 		public double MinTOOTLeft { get { return _MinTOOTLeft; } set { _MinTOOTLeft = value; } }
-		//  Adding property around MinTOOTRight
 		public double MinTOOTRight { get { return _MinTOOTRight; } set { _MinTOOTRight = value; } }
 
 		#endregion
