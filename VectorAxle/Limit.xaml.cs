@@ -27,7 +27,7 @@ namespace VectorAxle
             set
             {
                 _SteeringBox = value;
-                if (_SteeringBox)
+                if (_SteeringBox && page == 0)
                 {
                     labelSteeringBox.Visibility = System.Windows.Visibility.Visible;
                     limitSteeringBox.Visibility = System.Windows.Visibility.Visible;
@@ -50,8 +50,15 @@ namespace VectorAxle
                 {
                     Left.Visibility = System.Windows.Visibility.Hidden;
                     Right.Visibility = System.Windows.Visibility.Hidden;
+                    page = 0;
+                    UpdatePage();
                 }
-                if (_OutOfSq)
+                else
+                {
+                    Left.Visibility = System.Windows.Visibility.Visible;
+                    Right.Visibility = System.Windows.Visibility.Visible;
+                }
+                if (_OutOfSq && page == 0)
                 {
                     labelOutOfSq.Visibility = System.Windows.Visibility.Visible;
                     limitOutOfSq.Visibility = System.Windows.Visibility.Visible;

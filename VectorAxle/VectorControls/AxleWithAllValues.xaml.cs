@@ -2352,10 +2352,10 @@ namespace VectorControls
             SetRightKPI(true, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
             SetRightKPI(false, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
 
-            SetLeftKPI(true, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
-            SetLeftKPI(false, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
-            SetRightKPI(true, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
-            SetRightKPI(false, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
+            SetParallelism(true, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
+            SetParallelism(false, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
+            SetTwinsteer(true, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
+            SetTwinsteer(false, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
 
             SetLeftTOOT(true, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);
             SetLeftTOOT(false, -10000.0, EnumLimitType.None, JOSAM.Math.AngleUnit.Degrees);

@@ -649,10 +649,10 @@ namespace VectorControls
             SetRightKPI(true, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
             SetRightKPI(false, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
 
-            SetLeftKPI(true, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
-            SetLeftKPI(false, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
-            SetRightKPI(true, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
-            SetRightKPI(false, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
+            SetParallelism(true, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
+            SetParallelism(false, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
+            SetTwinsteer(true, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
+            SetTwinsteer(false, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
 
             SetLeftTOOT(true, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);
             SetLeftTOOT(false, -10000, VectorAxle.Types.EnumLimitType.None, ClearUnit);

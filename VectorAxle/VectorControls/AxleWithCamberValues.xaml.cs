@@ -109,6 +109,7 @@ namespace VectorControls
 				{
 					this.AxleBox.SetValue(Grid.RowProperty, 6);
 					this.AxleBox.SetValue(Grid.RowSpanProperty, 2);
+					this.OutOfSqBox.Visibility = System.Windows.Visibility.Visible;
 					if (this.Driven)
 					{
 						NonSteeringDr otherAxle = new NonSteeringDr();
@@ -126,6 +127,7 @@ namespace VectorControls
 					this.AxleBox.SetValue(Grid.RowSpanProperty, 2);
 					TAG otherAxle = new TAG();
                     this.AxleBox.Child = otherAxle;
+					this.OutOfSqBox.Visibility = System.Windows.Visibility.Visible;
 				}
 				else
 				{
@@ -133,6 +135,7 @@ namespace VectorControls
 					this.AxleBox.SetValue(Grid.RowSpanProperty, 2);
 					NonSteeringDr otherAxle = new NonSteeringDr();
                     this.AxleBox.Child = otherAxle;
+					this.OutOfSqBox.Visibility = System.Windows.Visibility.Visible;
                 }
             }
 		}

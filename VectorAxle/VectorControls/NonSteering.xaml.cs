@@ -72,7 +72,7 @@ namespace VectorControls
         /// </summary>
         public void SetOutOfSquare(double value)
         {
-            if (value > -1000 || !double.IsNaN(value))
+            if (value > -1000 && !double.IsNaN(value))
             {
                 if(Math.Abs(value) > 5)//hardcoded values
                 {

@@ -47,7 +47,7 @@ namespace VectorControls
 
         public void SetOutOfSquare(double value)
         {
-            if (value > -1000 || !Double.IsNaN(value))
+            if (value > -1000 && !Double.IsNaN(value))
             {
                 if (Math.Abs(value) > 5)
                 {

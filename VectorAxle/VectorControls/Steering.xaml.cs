@@ -23,7 +23,7 @@ namespace VectorControls
         /// <param name="value"></param>
         public void SetLeftToe(double value)
         {
-            if (value > -1000 || !Double.IsNaN(value))
+            if (value > -1000 && !Double.IsNaN(value))
             {
                 if (Math.Abs(value) > 20)
                 {
@@ -42,7 +42,7 @@ namespace VectorControls
         /// <param name="value"></param>
         public void SetRightToe(double value)
         {
-            if (value > -1000 || !Double.IsNaN(value))
+            if (value > -1000 && !Double.IsNaN(value))
             {
                 if (Math.Abs(value) > 20)
                 {

@@ -24,7 +24,7 @@ namespace VectorControls
         /// </summary>
         public void SetLeftToe(double value)
         {
-            if (value > -1000 || !double.IsNaN(value))
+            if (value > -1000 && !double.IsNaN(value))
             {
                 if (Math.Abs(value) > 20)//hardcoded values
                 {
@@ -49,7 +49,7 @@ namespace VectorControls
         /// </summary>
         public void SetRightToe(double value)
         {
-            if (value > -1000 || !double.IsNaN(value))
+            if (value > -1000 && !double.IsNaN(value))
             {
                 if (Math.Abs(value) > 20)//hardcoded values
                 {

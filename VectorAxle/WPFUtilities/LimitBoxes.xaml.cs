@@ -73,6 +73,11 @@ namespace VectorControls
                     returnValue = roundedValue.ToString() + "°";
                     break;
 
+                case AngleUnit.DegreesDecimal:
+                    roundedValue = System.Math.Round(Angle.FromMillimetersPerMeter(value).Degrees, 2);
+                    returnValue = roundedValue.ToString() + "°";
+                    break;
+
                 case AngleUnit.DegreesFractions:
                     returnValue = Angle.FromMillimetersPerMeter(value).ToStringDegreesFraction();
                     break;
