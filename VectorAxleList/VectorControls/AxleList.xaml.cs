@@ -47,6 +47,8 @@ namespace VectorControls
 		public void Clear()
 		{
 			listPanel.Children.Clear();
+			_selectedAxle = 0;
+			_selectedAxles.Clear();
 		}
 
 		public void Add(Axle.EnumAxleType type, bool driven, bool rightSteer, int frameNumber = 1)

@@ -27,7 +27,7 @@ namespace VectorControls {
             }
             set 
             { 
-                axles.Clear();
+                axles = new List<int>();
                 foreach (int i in value)
                 {
                     axles.Add(i);

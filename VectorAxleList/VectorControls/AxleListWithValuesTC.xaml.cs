@@ -68,6 +68,8 @@ namespace VectorControls
 			else
 				OffsetBox.Visibility = Visibility.Hidden;
 			_ShowOffset = show;
+			foreach (TCValues axle in listPanel.Children)
+				axle.ShowOffset = show;
 		}
 
 		public List<TCValues> GetAxles()

@@ -122,62 +122,53 @@ namespace VectorControls
 
             if (FirstTime)
             {
-                try
+                Stream stream;
+                BufferedStream bufferedStream;
+                byte[] buffer;
+                stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.ref_block_right.swf");
+                if (stream != null)
                 {
-                    Stream stream;
-                    BufferedStream bufferedStream;
-                    byte[] buffer;
-                    try
-                    {
-                        stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.ref_block_right.swf");
-                        if (stream != null)
-                        {
-                            bufferedStream = new BufferedStream(stream);
-                            refBlockFileRight = Path.GetTempFileName() + ".swf";
-                            buffer = new byte[bufferedStream.Length];
-                            bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
-                            File.WriteAllBytes(refBlockFileRight, buffer);
-                        }
-
-                        stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.ref_block_left.swf");
-                        if (stream != null)
-                        {
-                            bufferedStream = new BufferedStream(stream);
-                            refBlockFileLeft = Path.GetTempFileName() + ".swf";
-                            buffer = new byte[bufferedStream.Length];
-                            bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
-                            File.WriteAllBytes(refBlockFileLeft, buffer);
-                        }
-
-                        stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.camera_OK_left.swf");
-                        if (stream != null)
-                        {
-                            bufferedStream = new BufferedStream(stream);
-                            camera_OK_Left = Path.GetTempFileName() + ".swf";
-                            buffer = new byte[bufferedStream.Length];
-                            bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
-                            File.WriteAllBytes(camera_OK_Left, buffer);
-                        }
-
-                        stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.camera_OK_right.swf");
-                        if (stream != null)
-                        {
-                            bufferedStream = new BufferedStream(stream);
-                            camera_OK_Right = Path.GetTempFileName() + ".swf";
-                            buffer = new byte[bufferedStream.Length];
-                            bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
-                            File.WriteAllBytes(camera_OK_Right, buffer);
-                        }
-
-                    }
-                    catch
-                    {
-                    }
+                    bufferedStream = new BufferedStream(stream);
+                    refBlockFileRight = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".swf");
+                    buffer = new byte[bufferedStream.Length];
+                    bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
+                    File.WriteAllBytes(refBlockFileRight, buffer);
+                    bufferedStream.Dispose();
                 }
-                finally
+
+                stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.ref_block_left.swf");
+                if (stream != null)
                 {
-                    FirstTime = false;
+                    bufferedStream = new BufferedStream(stream);
+                    refBlockFileLeft = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".swf");
+                    buffer = new byte[bufferedStream.Length];
+                    bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
+                    File.WriteAllBytes(refBlockFileLeft, buffer);
+                    bufferedStream.Dispose();
                 }
+
+                stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.camera_OK_left.swf");
+                if (stream != null)
+                {
+                    bufferedStream = new BufferedStream(stream);
+                    camera_OK_Left = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".swf");
+                    buffer = new byte[bufferedStream.Length];
+                    bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
+                    File.WriteAllBytes(camera_OK_Left, buffer);
+                    bufferedStream.Dispose();
+                }
+
+                stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("VectorAxleList.SWF.camera_OK_right.swf");
+                if (stream != null)
+                {
+                    bufferedStream = new BufferedStream(stream);
+                    camera_OK_Right = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".swf");
+                    buffer = new byte[bufferedStream.Length];
+                    bufferedStream.Read(buffer, 0, (int)bufferedStream.Length);
+                    File.WriteAllBytes(camera_OK_Right, buffer);
+                    bufferedStream.Dispose();
+                }
+                FirstTime = false;
             }
 
             camera = "";

@@ -20,7 +20,7 @@ namespace VectorControls
 			get { return axles; }
 			set
 			{
-				axles.Clear();
+				axles = new List<int>();
 				foreach (int axle in value)
 				{
 					axles.Add(axle);

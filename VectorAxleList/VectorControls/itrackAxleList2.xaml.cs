@@ -35,7 +35,7 @@ namespace VectorControls
 			get { return axles; }
 			set
 			{
-				axles.Clear();
+				axles = new List<int>();
 				foreach (int axle in value)
 				{
 					axles.Add(axle);
