@@ -330,6 +330,7 @@ namespace CamAlignerWheelAlignmentReport {
 			try
 			{
 				ReportDataSource repDataSrc = new ReportDataSource();
+				this.reportViewer1.RenderingComplete -= new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
 				this.reportViewer1.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
 				reportParameters.Add(new ReportParameter("ShowTwinsteer", CountSteeringAxles(frames).ToString()));
 				reportParameters.Add(new ReportParameter("ShowParallelismFrameOne", (CountParallellismAxles(frames, 1) > 1 ? "True" : "False")));
@@ -396,6 +397,7 @@ namespace CamAlignerWheelAlignmentReport {
 				string _referenceTranslation = Encoding.Unicode.GetString(referenceTranslation);
 				ReportDataSource repDataSrc = new ReportDataSource();
 
+				this.reportViewer1.RenderingComplete -= new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
 				this.reportViewer1.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
 				reportParameters.Add(new ReportParameter("ShowTwinsteer", CountSteeringAxles(frames).ToString()));
 				reportParameters.Add(new ReportParameter("ShowParallelismFrameOne", (CountParallellismAxles(frames, 1) > 1 ? "True" : "False")));

@@ -134,6 +134,10 @@ namespace CamAlignerWheelAlignmentReport
 				case AxleTypes.NonSteering:
 				case AxleTypes.ReferenceAxle:
 				case AxleTypes.NonSteeringDriven:
+				case AxleTypes.IndependentPrimarySteering:
+				case AxleTypes.IndependentSecondarySteering:
+				case AxleTypes.IndependentNonSteering:
+				case AxleTypes.IndependentTagAxle:
 					if (driven)
 					{
 						NonSteeringDr nonSteeringDriven = new NonSteeringDr();
@@ -165,7 +169,7 @@ namespace CamAlignerWheelAlignmentReport
 
 			RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap(imageWidth, imageHeight, 96, 96, PixelFormats.Pbgra32);
 			renderTargetBitmap.Render(surface);
-			string path = System.IO.Path.GetTempFileName() + ".png";
+			string path = System.IO.Path.GetTempFileName();
 			using (var fileStream = new System.IO.FileStream(path, System.IO.FileMode.Create))
 			{
 				var bitmapEncoder = new PngBitmapEncoder()
