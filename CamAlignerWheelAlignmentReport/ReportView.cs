@@ -330,8 +330,6 @@ namespace CamAlignerWheelAlignmentReport {
 			try
 			{
 				ReportDataSource repDataSrc = new ReportDataSource();
-				this.reportViewer1.RenderingComplete -= new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
-				this.reportViewer1.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
 				reportParameters.Add(new ReportParameter("ShowTwinsteer", CountSteeringAxles(frames).ToString()));
 				reportParameters.Add(new ReportParameter("ShowParallelismFrameOne", (CountParallellismAxles(frames, 1) > 1 ? "True" : "False")));
 				reportParameters.Add(new ReportParameter("ShowParallelismFrameTwo", (CountParallellismAxles(frames, 2) > 1 ? "True" : "False")));
@@ -397,8 +395,6 @@ namespace CamAlignerWheelAlignmentReport {
 				string _referenceTranslation = Encoding.Unicode.GetString(referenceTranslation);
 				ReportDataSource repDataSrc = new ReportDataSource();
 
-				this.reportViewer1.RenderingComplete -= new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
-				this.reportViewer1.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
 				reportParameters.Add(new ReportParameter("ShowTwinsteer", CountSteeringAxles(frames).ToString()));
 				reportParameters.Add(new ReportParameter("ShowParallelismFrameOne", (CountParallellismAxles(frames, 1) > 1 ? "True" : "False")));
 				reportParameters.Add(new ReportParameter("ShowParallelismFrameTwo", (CountParallellismAxles(frames, 2) > 1 ? "True" : "False")));
@@ -626,6 +622,7 @@ namespace CamAlignerWheelAlignmentReport {
 			this.reportViewer1.ServerReport.BearerToken = null;
 			this.reportViewer1.Size = new Size(790, 629);
 			this.reportViewer1.TabIndex = 0;
+			this.reportViewer1.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(ReportViewer1_RenderingComplete);
 			// 
 			// ReportView
 			// 

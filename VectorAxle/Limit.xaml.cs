@@ -58,7 +58,7 @@ namespace VectorAxle
                     Left.Visibility = System.Windows.Visibility.Visible;
                     Right.Visibility = System.Windows.Visibility.Visible;
                 }
-                if (_OutOfSq && page == 0)
+                if (_OutOfSq)
                 {
                     labelOutOfSq.Visibility = System.Windows.Visibility.Visible;
                     limitOutOfSq.Visibility = System.Windows.Visibility.Visible;
